@@ -2335,7 +2335,7 @@ public class palleggio : MonoBehaviour
 			this.v_float = 0;
 			this.v_float2 = 0;
 		}
-		((Component) this.lista_occhi[0]).transform.localEulerAngles = new Vector3(this.v_float, this.v_float2, (float) 0);
+		this.lista_occhi[0].transform.localEulerAngles = new Vector3(this.v_float, this.v_float2, (float) 0);
 		this.v_float2 = this.pallone_x * 3;
 		if (!(this.v_float2 <= 16))
 		{
@@ -2349,7 +2349,7 @@ public class palleggio : MonoBehaviour
 		{
 			this.v_float2 = 0;
 		}
-		((Component) this.lista_occhi[1]).transform.localEulerAngles = new Vector3(this.v_float, this.v_float2, (float) 0);
+		this.lista_occhi[1].transform.localEulerAngles = new Vector3(this.v_float, this.v_float2, (float) 0);
 	}
 	public virtual void parametri_colpo(int fascia, float potenza2, float molt, float spostax)
 	{

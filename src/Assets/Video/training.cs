@@ -302,11 +302,11 @@ public class training : MonoBehaviour
 		}
 		gestione_click_pulsanti();
 		play_object(0);
-		((Component) object_animate[0]).transform.localScale = new Vector3(molt_scala, molt_scala, molt_scala);
+		object_animate[0].transform.localScale = new Vector3(molt_scala, molt_scala, molt_scala);
 		float ratio_bg = 0.213f;
 		play_object(1);
-		((Component) object_animate[1]).transform.localScale = new Vector3(ratio_bg, ratio_bg, ratio_bg);
-		((Component) object_animate[1]).transform.position = new Vector3(0, 0, 3);
+		object_animate[1].transform.localScale = new Vector3(ratio_bg, ratio_bg, ratio_bg);
+		object_animate[1].transform.position = new Vector3(0, 0, 3);
 	}
 
 	public virtual void gestione_click_pulsanti()
