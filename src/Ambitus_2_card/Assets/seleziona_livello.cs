@@ -360,6 +360,7 @@ ym=(int)Input.mousePosition.y;
 		pulsante_click[32]=1;
 		pulsante_click[18]=1;
 		pulsante_click[16]=1;
+		pulsante_click[7]=1;
 
 
 
