@@ -88,7 +88,12 @@ public static class Player
 		var camera = new GameObject("Main Camera");
 		camera.AddComponent(typeof(Camera));
 		camera.AddComponent(typeof(AudioSource));
-		camera.AddComponent(typeof(menu).Assembly.GetType(scene, true));
+		var script = camera.AddComponent(typeof(menu).Assembly.GetType(scene, true));
+		if (script is test_anim test)
+		{
+			test.personaggio = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("anim/Andy_Motions_001", typeof(GameObject)));
+			test.personaggio.transform.position = new Vector3(0, -10, 30);
+		}
 	}
 
 	static void Frame(bool down, float wheel, string key)
