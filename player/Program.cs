@@ -94,6 +94,21 @@ public static class Player
 			test.personaggio = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("anim/Andy_Motions_001", typeof(GameObject)));
 			test.personaggio.transform.position = new Vector3(0, -10, 30);
 		}
+		if (script is palleggio game)
+		{
+			new GameObject("sfondo_ambientazioni").AddComponent(typeof(Renderer));
+			game.targhet_render2 = new RenderTexture();
+			game.mesh_particelle = new GameObject("mesh_particelle");
+			game.mesh_particelle.AddComponent(typeof(Renderer));
+			var particles = ((MeshFilter)game.mesh_particelle.AddComponent(typeof(MeshFilter))).mesh;
+			particles.vertices = new Vector3[800 * 4];
+			particles.uv = new Vector2[800 * 4];
+			particles.colors = new Color[800 * 4];
+			particles.triangles = new int[800 * 6];
+			game.dummy = new GameObject("dummy");
+			game.dummy2 = new GameObject("dummy2");
+			game.effetto_3d_audio = (AudioSource)new GameObject("effetto_3d_audio").AddComponent(typeof(AudioSource));
+		}
 	}
 
 	static void Frame(bool down, float wheel, string key)

@@ -983,7 +983,7 @@ public class palleggio : MonoBehaviour
 								{
 									if (this.livello < 10)
 									{
-										if (this.n == 17 || this.n == 24 || this.n == 33 || this.n == 43 || this.n == 55 || this.n == 60 || this.n == 69 || this.n == 79 || this.n == 88 || this.n == 97)
+										if (this.n == 17 || this.n == 24 || this.n == 33 || this.n == 43 || this.n == 55 || this.n == 60 || this.n == 69 || this.n == 78 || this.n == 88 || this.n == 97)
 										{
 											Application.LoadLevel("menu");
 										}
