@@ -12,19 +12,25 @@ static class Run
 {
 	public static string Folder;
 
-	public static string Game(string scene, string commands, string prefs = "")
+	public static string Game(string scene, string commands, string prefs = "") =>
+		Game(scene, _ => new StringReader(commands), prefs);
+
+	// input: the commands, made from the output so far.
+	public static string Game(string scene, Func<StringWriter, TextReader> input, string prefs = "")
 	{
 		Folder = Directory.CreateTempSubdirectory("palleggio").FullName;
 		File.WriteAllText(Path.Combine(Folder, "playerprefs.txt"), prefs.Replace(";", "\n"));
-		return Again(scene, commands);
+		return Again(scene, input);
 	}
 
 	// Another run in the same folder, reading what the last one saved.
-	public static string Again(string scene, string commands)
+	public static string Again(string scene, string commands) => Again(scene, _ => new StringReader(commands));
+
+	public static string Again(string scene, Func<StringWriter, TextReader> input)
 	{
 		Directory.SetCurrentDirectory(Folder);
 		var output = new StringWriter();
-		Player.Run(scene, new StringReader(commands), output);
+		Player.Run(scene, input(output), output);
 		return output.ToString();
 	}
 
