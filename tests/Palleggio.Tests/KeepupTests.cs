@@ -6,10 +6,10 @@ public class KeepupTests
 {
 	const string RightFoot = "483 134", LeftFoot = "541 134", Head = "512 370";
 
-	static Keepups Play(string prefs, System.Func<Panel, string> part, bool offScreen = true, int frames = 400)
+	static Keepups Play(string prefs, System.Func<Panel, string> part, bool offScreen = true, int frames = 400, string then = "")
 	{
 		Keepups game = null;
-		Run.Game("palleggio", o => game = new Keepups(o, LevelPlayTests.Play, part, offScreen) { Limit = frames }, prefs);
+		Run.Game("palleggio", o => game = new Keepups(o, LevelPlayTests.Play, part, offScreen) { Limit = frames, Then = then }, prefs);
 		return game;
 	}
 
@@ -33,5 +33,32 @@ public class KeepupTests
 		var game = Play("che_livello=8", p => Head, frames: 120);
 		Assert.Equal(1, game.Last.Keepups);
 		Assert.True(LevelPlayTests.Shown("fine_gioco0"));
+	}
+
+	[Fact]
+	public void MetObjectivesCompleteTheLevelAndNextUnlocksTheNext()
+	{
+		var game = Play("che_livello=1;max_livello_superato=1", Feet, frames: 150, then: "move 662 384\nclick 662 384\nwait 5");
+		Assert.Equal(1, game.Last.Complete);
+		Assert.True(((Animation)GameObject.Find("personaggio_anim").GetComponent(typeof(Animation))).IsPlaying("felice"));
+		Assert.Equal("2", Run.Prefs()["max_livello_superato"]);
+		Assert.True(LevelPlayTests.Shown("livelli_tutor10"));
+	}
+
+	[Fact]
+	public void FreeTrainingUsesTheChosenRoomAndBallAndNeverEnds()
+	{
+		Run.Game("training", "wait 40\nclick 860 100\nwait 30\nclick 860 100\nwait 30\nclick 512 450\nwait 30\nclick 752 450\nwait 2",
+			"max_livello_superato=30;allenamento=1");
+		Keepups game = null;
+		Run.Again("palleggio", o => game = new Keepups(o, "wait 5\n", p => game.Zones.Count == 5 ? Head : Feet(p)) { Limit = 300 });
+		Assert.NotNull(GameObject.Find("Street(Clone)"));
+		var ball = GameObject.Find("Orange_Ball(Clone)");
+		Assert.True(ball.renderer.enabled);
+		Assert.Equal(0.2899f, ball.transform.localScale.x, 4);
+		Assert.False(LevelPlayTests.Shown("livelli_tutor10"));
+		Assert.Equal(1, game.Last.Counts["Colpo di testa"]);
+		Assert.True(game.Last.Keepups >= 5);
+		Assert.Equal(0, game.Last.Complete);
 	}
 }

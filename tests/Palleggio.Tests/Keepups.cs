@@ -52,6 +52,7 @@ class Keepups : TextReader
 	}
 
 	public int Limit = 400;
+	public string Then = "";
 
 	public override string ReadLine()
 	{
@@ -75,7 +76,8 @@ class Keepups : TextReader
 				}
 			}
 		}
-		if (++frames > Limit) return null;
+		if (++frames == Limit) foreach (var command in Then.Split('\n')) queue.Enqueue(command);
+		if (frames >= Limit) return queue.Count > 0 ? queue.Dequeue() : null;
 		queue.Enqueue("wait 1");
 		queue.Enqueue("show");
 		return queue.Dequeue();
