@@ -4,9 +4,9 @@ using Xunit;
 
 public class KeepupTests
 {
-	const string RightFoot = "483 134", LeftFoot = "541 134", Head = "512 370";
+	const string RightFoot = "483 134", LeftFoot = "541 134", Head = "512 370", RightThigh = "483 259";
 
-	static Keepups Play(string prefs, System.Func<Panel, string> part, bool offScreen = true, int frames = 400, string then = "")
+	static Keepups Play(string prefs, System.Func<Panel, string> part, System.Func<Panel, bool> offScreen = null, int frames = 400, string then = "")
 	{
 		Keepups game = null;
 		Run.Game("palleggio", o => game = new Keepups(o, LevelPlayTests.Play, part, offScreen) { Limit = frames, Then = then }, prefs);
@@ -60,5 +60,36 @@ public class KeepupTests
 		Assert.Equal(1, game.Last.Counts["Colpo di testa"]);
 		Assert.True(game.Last.Keepups >= 5);
 		Assert.Equal(0, game.Last.Complete);
+	}
+
+	[Fact]
+	public void ALevelEndsOnlyWhenEveryObjectiveIsMet()
+	{
+		var feet = Play("che_livello=5", p => RightFoot, frames: 150);
+		Assert.True(feet.Last.Keepups >= 4);
+		Assert.Equal(0, feet.Last.Complete);
+		int clicks = 0;
+		var game = Play("che_livello=5", p => clicks++ < 2 ? RightFoot : RightThigh, frames: 150);
+		Assert.Equal(1, game.Last.Counts["Colpo Coscia dx "]);
+		Assert.Equal(1, game.Last.Complete);
+	}
+
+	[Fact]
+	public void APartThatServesAnotherZoneMisses()
+	{
+		var game = Play("che_livello=6", p => RightThigh, frames: 150);
+		Assert.Equal(0, game.Zones.Single());
+		Assert.Equal(1, game.Last.Keepups);
+		Assert.True(LevelPlayTests.Shown("fine_gioco0"));
+	}
+
+	[Fact]
+	public void AFootKickWithTheMouseOnTheScreenIsAStop()
+	{
+		Keepups game = null;
+		Run.Game("palleggio", o => game = new Keepups(o, LevelPlayTests.Play, p => RightFoot, p => game.Zones.Count < 4) { Limit = 500 }, "che_livello=4");
+		Assert.Equal(3, game.Last.Counts["Colpo Piede dx 0"]);
+		Assert.Equal(1, game.Last.Counts["Stop Piede dx centrale"]);
+		Assert.Equal(1, game.Last.Complete);
 	}
 }

@@ -36,18 +36,18 @@ class Keepups : TextReader
 	readonly Queue<string> queue = new Queue<string>();
 	readonly StringWriter output;
 	readonly Func<Panel, string> part;
-	readonly bool offScreen;
+	readonly Func<Panel, bool> offScreen;
 	int read, frames, lastKeepups = -1;
 	public Panel Last;
 	public List<int> Zones = new List<int>();
 
-	// part: the point to click for a panel, or null to click nothing; offScreen: the mouse leaves the
-	// screen after each click, so that the feet kick instead of stopping the ball.
-	public Keepups(StringWriter output, string start, Func<Panel, string> part, bool offScreen = true)
+	// part: the point to click for a panel, or null to click nothing; offScreen: whether the mouse leaves
+	// the screen after the click, so that the feet kick instead of stopping the ball (all clicks if null).
+	public Keepups(StringWriter output, string start, Func<Panel, string> part, Func<Panel, bool> offScreen = null)
 	{
 		this.output = output;
 		this.part = part;
-		this.offScreen = offScreen;
+		this.offScreen = offScreen ?? (_ => true);
 		foreach (var command in (start + "move 979 743\nclick 979 743\nrightclick 500 500").Split('\n')) queue.Enqueue(command);
 	}
 
@@ -72,7 +72,7 @@ class Keepups : TextReader
 				{
 					queue.Enqueue("move " + point);
 					queue.Enqueue("click " + point);
-					if (offScreen) queue.Enqueue("move -10 -10");
+					if (offScreen(panel)) queue.Enqueue("move -10 -10");
 				}
 			}
 		}
