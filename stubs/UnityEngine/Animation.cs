@@ -4,15 +4,14 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum WrapMode { Default = 0, Once = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
+	public enum WrapMode { Loop = 2, PingPong = 4, ClampForever = 8 }
 
 	public class AnimationState
 	{
 		public string name { get; internal set; }
 		public float speed { get; set; } = 1f;
 		public float time { get; internal set; }
-		public float length => 1f;
-		public float normalizedTime => time / length;
+		public float normalizedTime => time; // the clip lasts one second
 	}
 
 	public class Animation : Behaviour

@@ -2,13 +2,13 @@
 // (a desktop mouse and keys, no touches), the screen, time and the iPhone holders.
 namespace UnityEngine
 {
-	public enum KeyCode { None = 0, Escape = 27 }
+	public enum KeyCode { Escape = 27 }
 
 	public enum iPhoneTouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
-	public enum iPhoneOrientation { Unknown, Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight }
+	public enum iPhoneOrientation { Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight }
 
-	public enum iPhoneScreenOrientation { Unknown, Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight }
+	public enum iPhoneScreenOrientation { Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight }
 
 	public struct iPhoneTouch
 	{

@@ -156,8 +156,8 @@ namespace UnityEngine
 	public class Transform : Component
 	{
 		internal Transform parentTransform;
-		public Vector3 localPosition { get; set; }
-		public Quaternion localRotation { get; set; } = Quaternion.identity;
+		internal Vector3 localPosition { get; set; }
+		internal Quaternion localRotation { get; set; } = Quaternion.identity;
 		public Vector3 localScale { get; set; } = new Vector3(1, 1, 1);
 
 		internal override Component CopyFor(GameObject go)

@@ -61,7 +61,7 @@ namespace UnityEngine
 		public void PlayOneShot(AudioClip clip) { }
 	}
 
-	public enum BlendWeights { OneBone = 1, TwoBones = 2, FourBones = 4 }
+	public enum BlendWeights { FourBones = 4 }
 
 	public static class QualitySettings
 	{
