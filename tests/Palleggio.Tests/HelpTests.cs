@@ -1,6 +1,4 @@
 using System;
-using System.Linq;
-using UnityEngine;
 using Xunit;
 
 public class HelpTests
@@ -10,8 +8,7 @@ public class HelpTests
 	// The help page on screen: the one whose panel quad the script has drawn at the centre.
 	static int Page()
 	{
-		var help = Engine.Objects.Single(o => o.renderer?.sharedMaterial?.name == "help0");
-		var v = ((MeshFilter)help.GetComponent(typeof(MeshFilter))).mesh.vertices;
+		var v = Run.Mesh("help0").vertices;
 		return Array.FindIndex(Panels, p => Math.Abs(v[p * 4].x + v[p * 4 + 1].x) < 10);
 	}
 

@@ -1,4 +1,3 @@
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -8,8 +7,7 @@ public class LevelPlayTests
 	public const string Play = "wait 30\nmove 724 150\nclick 724 150\nwait 12\n";
 	public const string KickUpAndDrop = "rightclick 500 500\nwait 130\n";
 
-	public static bool Shown(string material) =>
-		Engine.Objects.Single(o => o.renderer?.sharedMaterial?.name == material).renderer.enabled;
+	public static bool Shown(string material) => Run.Quad(material).renderer.enabled;
 
 	static Animation Character() => (Animation)GameObject.Find("personaggio_anim").GetComponent(typeof(Animation));
 

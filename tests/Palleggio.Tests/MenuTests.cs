@@ -55,8 +55,7 @@ public class MenuTests
 	public void RecordsShowTheSavedKeepUpsCappedAt99999()
 	{
 		Run.Game("menu", "wait 2\nclick 512 480\nwait 6", "max_palleggi_record_0=123;max_palleggi_record_1=100000");
-		var records = Engine.Objects.Single(o => o.renderer?.sharedMaterial?.name == "records0");
-		var uv = ((MeshFilter)records.GetComponent(typeof(MeshFilter))).mesh.uv;
+		var uv = Run.Mesh("records0").uv;
 		string Digits(int first) => string.Concat(Enumerable.Range(first, 5).Select(i => Math.Round(uv[i * 4].x * 10)));
 		Assert.Equal("00123", Digits(17));
 		Assert.Equal("99999", Digits(2));

@@ -34,6 +34,10 @@ static class Run
 		return output.ToString();
 	}
 
+	// The scene's quad drawn with a layout's material, and its mesh.
+	public static GameObject Quad(string material) => Engine.Objects.Single(o => o.renderer?.sharedMaterial?.name == material);
+	public static Mesh Mesh(string material) => ((MeshFilter)Quad(material).GetComponent(typeof(MeshFilter))).mesh;
+
 	public static Dictionary<string, string> Prefs() =>
 		File.ReadAllLines(Path.Combine(Folder, "playerprefs.txt")).Where(l => l.Contains('='))
 			.ToDictionary(l => l.Split('=')[0], l => l.Split('=')[1]);

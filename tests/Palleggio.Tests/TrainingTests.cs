@@ -1,5 +1,3 @@
-using System;
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -8,11 +6,7 @@ public class TrainingTests
 	const string Next = "click 860 100\nwait 30\n";
 
 	// The first UV of a quad of the training layout, as drawn.
-	static Vector2 Look(int quad)
-	{
-		var training = Engine.Objects.Single(o => o.renderer?.sharedMaterial?.name == "training0");
-		return ((MeshFilter)training.GetComponent(typeof(MeshFilter))).mesh.uv[quad * 4];
-	}
+	static Vector2 Look(int quad) => Run.Mesh("training0").uv[quad * 4];
 
 	[Fact]
 	public void RoomThenBallAreSavedAndLoadTheGameBackLoadsMenu()
