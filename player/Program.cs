@@ -115,7 +115,8 @@ public static class Player
 	{
 		if (Engine.quit) return;
 		Engine.SetInput(mouse, held, down, wheel, key);
-		foreach (var script in Engine.Scripts())
+		var scripts = Engine.Scripts();
+		foreach (var script in scripts)
 		{
 			if (!Engine.IsNew(script)) continue;
 			Call(script, "Main");
@@ -125,7 +126,7 @@ public static class Player
 		foreach (var message in new[] { "Update", "LateUpdate", "OnGUI" })
 		{
 			if (message == "OnGUI") Engine.BeginGui();
-			foreach (var script in Engine.Scripts()) if (!Engine.quit) Call(script, message);
+			foreach (var script in scripts) if (!Engine.quit) Call(script, message);
 		}
 		Engine.AdvanceAnimations();
 		if (Engine.pendingLevel != null && !Engine.quit)

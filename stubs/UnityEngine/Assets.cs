@@ -80,11 +80,7 @@ namespace UnityEngine
 			var go = new GameObject(name, false);
 			go.AddComponent(typeof(MeshFilter));
 			go.AddComponent(typeof(Renderer));
-			if (parent != null)
-			{
-				go.transform.parentTransform = parent.transform;
-				parent.children.Add(go.transform);
-			}
+			go.transform.AttachTo(parent?.transform);
 			return go;
 		}
 	}

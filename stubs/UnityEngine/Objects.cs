@@ -130,8 +130,7 @@ namespace UnityEngine
 			var copy = new GameObject(name, parent == null || Engine.objects.Contains(parent.gameObject));
 			copy.components.Clear();
 			foreach (var c in components) copy.components.Add(c.CopyFor(copy));
-			copy.transform.parentTransform = parent;
-			parent?.gameObject.children.Add(copy.transform);
+			copy.transform.AttachTo(parent);
 			foreach (var child in children) child.gameObject.Copy(copy.transform);
 			return copy;
 		}
@@ -170,6 +169,13 @@ namespace UnityEngine
 		internal Vector3 lossyScale =>
 			parentTransform == null ? localScale : Vector3.Scale(parentTransform.lossyScale, localScale);
 
+		// Hangs this transform under another (or none), keeping its local values, as a copy's or a prefab's nodes.
+		internal void AttachTo(Transform parent)
+		{
+			parentTransform = parent;
+			parent?.gameObject.children.Add(this);
+		}
+
 		public Transform parent
 		{
 			get => parentTransform;
@@ -178,8 +184,7 @@ namespace UnityEngine
 				var p = position;
 				var r = rotation;
 				parentTransform?.gameObject.children.Remove(this);
-				parentTransform = value;
-				value?.gameObject.children.Add(this);
+				AttachTo(value);
 				position = p;
 				rotation = r;
 			}
