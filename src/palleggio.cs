@@ -1023,7 +1023,7 @@ public class palleggio : MonoBehaviour
 										{
 											Application.LoadLevel("menu");
 										}
-										if (this.n == 14 || this.n == 15 || this.n == 23 || this.n == 25 || this.n == 29 || this.n == 32 || this.n == 34 || this.n == 35 || this.n == 36 || this.n == 37)
+										if (this.n == 10 || this.n == 19 || this.n == 20 || this.n == 21 || this.n == 22 || this.n == 23 || this.n == 24 || this.n == 25 || this.n == 26 || this.n == 27)
 										{
 											this.entrato_tutorial = 10;
 											this.che_pagina = 0;

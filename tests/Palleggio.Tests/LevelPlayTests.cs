@@ -22,6 +22,9 @@ public class LevelPlayTests
 		Run.Game("palleggio", "wait 30\nmove 512 150\nclick 512 150\nwait 20\nmove 620 80\nclick 620 80\nwait 20", "che_livello=1");
 		Assert.True(Shown("livelli_tutor10"));
 		Assert.False(Shown("help0"));
+		Run.Game("palleggio", "wait 30\nmove 512 150\nclick 512 150\nwait 20", "che_livello=21");
+		Assert.True(Shown("help0"));
+		Assert.False(Shown("livelli_tutor30"));
 		Run.Game("palleggio", Play, "che_livello=1");
 		Assert.False(Shown("livelli_tutor10"));
 	}
