@@ -486,7 +486,7 @@ animazione_struttura ();
 }
 
 //click
-if(cliccato_attivo == 1 && zona_2 == 1)
+if(cliccato_attivo == 1 && premuto_old == 2)
 if(frames_animazione_struttura > 1 || frames_animazione_struttura == 0) 
 if(attivata_scelta == -1)
 {
@@ -676,6 +676,7 @@ if(touch_x[0] > 0 && touch_xo[0] < 0)
 pos_reg_x = touch_x[0];
 ultimo_x = touch_x[0];
 registrazione_x = 0;
+premuto_old = -1;
 }
 
 if(touch_x[0] > 0 && touch_xo[0] > 0)
@@ -689,6 +690,7 @@ registrazione_x += 1;
 
 
 //evita click
+cliccato_attivo = 0;
 if(touch_x[0] < 0 && touch_xo[0] < 0 && registrazione_x < 15 && Mathf.Abs(pos_reg_x - ultimo_x) < 5 && ultimo_x > 0)
 cliccato_attivo = 1;
 
