@@ -236,8 +236,8 @@ public class menu : MonoBehaviour {
 			pulsante_click[1]=pulsante_click[3]=pulsante_click[5]=1;
 		}
 
-		for(int iohk=0;iohk<=1;iohk++){
-			if(touch_x[iohk]>0 && premuto_pressione<0 && touch_x[iohk]<risoluzione_x){
+		for(int i=0;i<=1;i++){
+			if(touch_x[i]>0 && premuto_pressione<0 && touch_x[i]<risoluzione_x){
 				for(n=0;n<=100;n++)if(pulsante_click[n]==1){
 					xx=pos_x_click[n*2+0] + pos_x_click[n*2+1];
 					xx*=0.5f;
@@ -247,9 +247,9 @@ public class menu : MonoBehaviour {
 					v_float=Mathf.Abs( pos_x_click[n*2+0]- pos_x_click[n*2+1] );
 					v_float2=Mathf.Abs( pos_y_click[n*2+0]- pos_y_click[n*2+1] );
 
-					if(Mathf.Abs(touch_x[iohk]-xx)<v_float*0.5f && Mathf.Abs(touch_y[iohk]-yy)< v_float2*0.5f)						
+					if(Mathf.Abs(touch_x[i]-xx)<v_float*0.5f && Mathf.Abs(touch_y[i]-yy)< v_float2*0.5f)						
 					// iphone
-					if( (ios_attivo==1 || android_attivo==1) && ( (touch_x[iohk]>0 && ( touch_xo[iohk]<0 || che_pagina==2 ) ) )  ||
+					if( (ios_attivo==1 || android_attivo==1) && ( (touch_x[i]>0 && ( touch_xo[i]<0 || che_pagina==2 ) ) )  ||
 
 					// computer
 					(ios_attivo==0 && ( Input.GetMouseButtonDown(0) || (Input.GetMouseButton(0) && che_pagina==2 ) ) ) ) {
@@ -282,14 +282,14 @@ public class menu : MonoBehaviour {
 							if(n==3 ){che_pagina=2;dettagli_attivi=1-dettagli_attivi;premuto_pressione=15;if(audio_disattivo==0)audio.PlayOneShot(effetti[0]);}
 							if(n==13 ){che_pagina=2;audio_disattivo=1-audio_disattivo;premuto_pressione=15;if(audio_disattivo==0)audio.PlayOneShot(effetti[0]);}
 
-							if(n==10 && touch_x[iohk]>0 && touch_xo[iohk]>0){
-								musica_volume+=(touch_x[iohk]-touch_xo[iohk])*0.1f;
+							if(n==10 && touch_x[i]>0 && touch_xo[i]>0){
+								musica_volume+=(touch_x[i]-touch_xo[i])*0.1f;
 								if(musica_volume<-7.3f)musica_volume=-7.3f;
 								if(musica_volume>7.3f)musica_volume=7.3f;
 							}
 
-							if(n==9 && touch_x[iohk]>0 && touch_xo[iohk]>0){
-								effetti_volume+=(touch_x[iohk]-touch_xo[iohk])*0.1f;
+							if(n==9 && touch_x[i]>0 && touch_xo[i]>0){
+								effetti_volume+=(touch_x[i]-touch_xo[i])*0.1f;
 								if(effetti_volume<-7.3f)effetti_volume=-7.3f;
 								if(effetti_volume>7.3f)effetti_volume=7.3f;
 							}
@@ -424,8 +424,8 @@ public class menu : MonoBehaviour {
 
 		numero=0;
 
-		for(var cut=0; cut<=numero_objects[num];cut++) {
-	       	v_int=cut*max_vertex +(numero_objects[num]+1)*frames*max_vertex;
+		for(var i=0; i<=numero_objects[num];i++) {
+	       	v_int=i*max_vertex +(numero_objects[num]+1)*frames*max_vertex;
 
 			vertices2[0+numero*4]=new Vector3(posx+vertex[v_int],posy+vertex[v_int+4],0);
 			vertices2[1+numero*4]=new Vector3(posx+vertex[v_int+1],posy+vertex[v_int+5],0);
@@ -490,22 +490,22 @@ public class menu : MonoBehaviour {
 
 		quale_pulsante_toccato=-1;
 
-		for(var cut=0; cut<=numero_objects[num];cut++) {
+		for(var i=0; i<=numero_objects[num];i++) {
 			posx=0;posy=0;posz=0;posz2=0;
 
 			if(num==0 && ios_attivo==1){
-				if(cut>=11 && cut<=12)posx=posx+500;
-				if(cut>=5 && cut<=6)posx=posx+4;
-				if(cut>=7 && cut<=8){posx=posx+7;posy=posy-5.5f;}
-				if(cut>=9 && cut<=10){posx=posx+5;posy=posy-15.5f;}
+				if(i>=11 && i<=12)posx=posx+500;
+				if(i>=5 && i<=6)posx=posx+4;
+				if(i>=7 && i<=8){posx=posx+7;posy=posy-5.5f;}
+				if(i>=9 && i<=10){posx=posx+5;posy=posy-15.5f;}
 			}
 
 			if(num==2){
-				if(cut==12)posx+=musica_volume;
-				if(cut==11)posx+=effetti_volume;
+				if(i==12)posx+=musica_volume;
+				if(i==11)posx+=effetti_volume;
 			}
 
-			v_int=cut*max_vertex +(numero_objects[num]+1)*frames*max_vertex;
+			v_int=i*max_vertex +(numero_objects[num]+1)*frames*max_vertex;
 
 			v_int=v_int + partenza_array_anim[num];
 
@@ -520,7 +520,7 @@ public class menu : MonoBehaviour {
 	    
  
 			//sistema click
-			verifica_click(cut,num);
+			verifica_click(i,num);
 			//sistema click
 
 
@@ -530,24 +530,24 @@ public class menu : MonoBehaviour {
 			newVertices[3+numero*4]=new Vector3(posx+vertex[v_int+3]-posz,posy+vertex[v_int+7]-posz2,0);
 
 			if(num==2){
-				if(cut==13){if(audio_disattivo==0)v_int=13*max_vertex +(numero_objects[num]+1)*frames*max_vertex;else v_int=4*max_vertex +(numero_objects[num]+1)*frames*max_vertex;v_int=v_int + partenza_array_anim[num];}
-				if(cut==3){if(dettagli_attivi==0)v_int=3*max_vertex +(numero_objects[num]+1)*frames*max_vertex;else v_int=4*max_vertex +(numero_objects[num]+1)*frames*max_vertex;v_int=v_int + partenza_array_anim[num];}
+				if(i==13){if(audio_disattivo==0)v_int=13*max_vertex +(numero_objects[num]+1)*frames*max_vertex;else v_int=4*max_vertex +(numero_objects[num]+1)*frames*max_vertex;v_int=v_int + partenza_array_anim[num];}
+				if(i==3){if(dettagli_attivi==0)v_int=3*max_vertex +(numero_objects[num]+1)*frames*max_vertex;else v_int=4*max_vertex +(numero_objects[num]+1)*frames*max_vertex;v_int=v_int + partenza_array_anim[num];}
 			}
 
 			if(num==3){
 				for(k=0;k<=4;k++)
-				if(cut==2+k){v_int=(valore_num[k+10]+2)*max_vertex +(numero_objects[num]+1)*frames*max_vertex;	v_int=v_int + partenza_array_anim[num];}
+				if(i==2+k){v_int=(valore_num[k+10]+2)*max_vertex +(numero_objects[num]+1)*frames*max_vertex;	v_int=v_int + partenza_array_anim[num];}
 				for(k=0;k<=4;k++)
-				if(cut==7+k){v_int=(valore_num[k+30]+2)*max_vertex +(numero_objects[num]+1)*frames*max_vertex;	v_int=v_int + partenza_array_anim[num];}
+				if(i==7+k){v_int=(valore_num[k+30]+2)*max_vertex +(numero_objects[num]+1)*frames*max_vertex;	v_int=v_int + partenza_array_anim[num];}
 				for(k=0;k<=4;k++)
-				if(cut==12+k){v_int=(valore_num[k+50]+2)*max_vertex +(numero_objects[num]+1)*frames*max_vertex;	v_int=v_int + partenza_array_anim[num];}
+				if(i==12+k){v_int=(valore_num[k+50]+2)*max_vertex +(numero_objects[num]+1)*frames*max_vertex;	v_int=v_int + partenza_array_anim[num];}
 
 				for(k=0;k<=4;k++)
-				if(cut==17+k){v_int=(valore_num[k+0]+2)*max_vertex +(numero_objects[num]+1)*frames*max_vertex; v_int=v_int + partenza_array_anim[num];}
+				if(i==17+k){v_int=(valore_num[k+0]+2)*max_vertex +(numero_objects[num]+1)*frames*max_vertex; v_int=v_int + partenza_array_anim[num];}
 				for(k=0;k<=4;k++)
-				if(cut==22+k){v_int=(valore_num[k+20]+2)*max_vertex +(numero_objects[num]+1)*frames*max_vertex;	v_int=v_int + partenza_array_anim[num];}
+				if(i==22+k){v_int=(valore_num[k+20]+2)*max_vertex +(numero_objects[num]+1)*frames*max_vertex;	v_int=v_int + partenza_array_anim[num];}
 				for(k=0;k<=4;k++)
-				if(cut==27+k){v_int=(valore_num[k+40]+2)*max_vertex +(numero_objects[num]+1)*frames*max_vertex;	v_int=v_int + partenza_array_anim[num];}
+				if(i==27+k){v_int=(valore_num[k+40]+2)*max_vertex +(numero_objects[num]+1)*frames*max_vertex;	v_int=v_int + partenza_array_anim[num];}
 			}
 
 			rif_u0=vertex[v_int+12];	rif_u1=vertex[v_int+13];	rif_v0=vertex[v_int+14];	rif_v1=vertex[v_int+15];
@@ -569,7 +569,7 @@ public class menu : MonoBehaviour {
 
 			numero++;
 
-			v_int=cut*max_vertex +(numero_objects[num]+1)*frames*max_vertex;
+			v_int=i*max_vertex +(numero_objects[num]+1)*frames*max_vertex;
 			v_int=v_int + partenza_array_anim[num];
 
 		}
