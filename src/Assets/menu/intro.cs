@@ -95,7 +95,7 @@ public class intro : MonoBehaviour
 		read_data_pre_anim (0, "menu/intro0");
 		vertex = new float [dimensione_array_anim];
 		read_anim (0, "menu/intro0");
-		object_animate [0] = ((GameObject)(UnityEngine.Object.Instantiate (((GameObject)(Resources.Load ("quad3", typeof(GameObject)))))));
+		object_animate [0] = ((GameObject)(UnityEngine.Object.Instantiate (Resources.Load ("quad3", typeof(GameObject)))));
 		object_animate [0].renderer.sharedMaterial = ((Material)(Resources.Load ("menu/Materials/intro0", typeof(Material))));
 		create_static_object (0);
 		play_anim (0, 0, 100, 0, 7, 0, 180, 1.0f);
@@ -162,13 +162,11 @@ public class intro : MonoBehaviour
 		xx2 = -200;
 		yy2 = -200;
 		if (Input.GetMouseButtonDown (0)) {
-			Ray c;
-			c = Camera.main.ScreenPointToRay (new Vector3 (touch_x [0], touch_y [0], 0));
-			RaycastHit d;
-			d = new RaycastHit ();
-			if (Physics.Raycast (c, out d, 100f)) {
-				xx2 = d.point.x;
-				yy2 = d.point.y;
+			Ray ray = Camera.main.ScreenPointToRay (new Vector3 (touch_x [0], touch_y [0], 0));
+			RaycastHit hit = new RaycastHit ();
+			if (Physics.Raycast (ray, out hit, 100f)) {
+				xx2 = hit.point.x;
+				yy2 = hit.point.y;
 			}
 		}
 		molt_scala = 0.115f;
@@ -219,7 +217,7 @@ public class intro : MonoBehaviour
 	{
 		GUI.color = new Color (1, 0, 0);
 		if (ios_attivo == 440) {
-			GUILayout.Label (((System.Object)xx2) + " " + ((System.Object)yy2) + " che_pagina " + ((System.Object)che_pagina), new GUILayoutOption[]{});
+			GUILayout.Label (xx2 + " " + yy2 + " che_pagina " + che_pagina, new GUILayoutOption[]{});
 		}
 	}
 	
@@ -323,80 +321,52 @@ public class intro : MonoBehaviour
 	
 	public virtual void  create_static_object (int num)
 	{
-		MeshFilter a;
-		a = ((MeshFilter)(object_animate [num].GetComponent (typeof(MeshFilter))));
-		Mesh b;
-		b = a.mesh;
+		MeshFilter meshFilter = ((MeshFilter)(object_animate [num].GetComponent (typeof(MeshFilter))));
+		Mesh mesh = meshFilter.mesh;
 		max_vert = (numero_objects [num] + 1) * 4;
-		b.Clear ();
-		Vector3[] c;
-		c = new Vector3[max_vert];
-		Vector2[] d;
-		d = new Vector2[max_vert];
-		int[] e;
-		e = new int[max_vert * 3];
+		mesh.Clear ();
+		Vector3[] vertici = new Vector3[max_vert];
+		Vector2[] uv_val = new Vector2[max_vert];
+		int[] triangoli = new int[max_vert * 3];
 		numero = 0;
-		int f;
-		f = 0;
-		while (f <= numero_objects [num]) {
-			v_int = f * max_vertex + (numero_objects [num] + 1) * frames * max_vertex;
-			Vector3 g;
-			g = new Vector3 (posx + vertex [v_int], posy + vertex [v_int + 4], 0);
-			c [0 + numero * 4] = g;
-			Vector3 h;
-			h = new Vector3 (posx + vertex [v_int + 1], posy + vertex [v_int + 5], 0);
-			c [1 + numero * 4] = h;
-			Vector3 i;
-			i = new Vector3 (posx + vertex [v_int + 2], posy + vertex [v_int + 6], 0);
-			c [2 + numero * 4] = i;
-			Vector3 j;
-			j = new Vector3 (posx + vertex [v_int + 3], posy + vertex [v_int + 7], 0);
-			c [3 + numero * 4] = j;
+		int i = 0;
+		while (i <= numero_objects [num]) {
+			v_int = i * max_vertex + (numero_objects [num] + 1) * frames * max_vertex;
+			vertici [0 + numero * 4] = new Vector3 (posx + vertex [v_int], posy + vertex [v_int + 4], 0);
+			vertici [1 + numero * 4] = new Vector3 (posx + vertex [v_int + 1], posy + vertex [v_int + 5], 0);
+			vertici [2 + numero * 4] = new Vector3 (posx + vertex [v_int + 2], posy + vertex [v_int + 6], 0);
+			vertici [3 + numero * 4] = new Vector3 (posx + vertex [v_int + 3], posy + vertex [v_int + 7], 0);
 			rif_u0 = vertex [v_int + 12];
 			rif_u1 = vertex [v_int + 13];
 			rif_v0 = vertex [v_int + 14];
 			rif_v1 = vertex [v_int + 15];
-			Vector2 l;
-			l = new Vector2 (rif_u0, rif_v0);
-			d [0 + numero * 4] = l;
-			Vector2 m;
-			m = new Vector2 (rif_u1, rif_v0);
-			d [1 + numero * 4] = m;
-			Vector2 o;
-			o = new Vector2 (rif_u0, rif_v1);
-			d [2 + numero * 4] = o;
-			Vector2 p;
-			p = new Vector2 (rif_u1, rif_v1);
-			d [3 + numero * 4] = p;
-			e [0 + numero * 6] = 0 + numero * 4;
-			e [1 + numero * 6] = 1 + numero * 4;
-			e [2 + numero * 6] = 2 + numero * 4;
-			e [3 + numero * 6] = 1 + numero * 4;
-			e [4 + numero * 6] = 3 + numero * 4;
-			e [5 + numero * 6] = 2 + numero * 4;
+			uv_val [0 + numero * 4] = new Vector2 (rif_u0, rif_v0);
+			uv_val [1 + numero * 4] = new Vector2 (rif_u1, rif_v0);
+			uv_val [2 + numero * 4] = new Vector2 (rif_u0, rif_v1);
+			uv_val [3 + numero * 4] = new Vector2 (rif_u1, rif_v1);
+			triangoli [0 + numero * 6] = 0 + numero * 4;
+			triangoli [1 + numero * 6] = 1 + numero * 4;
+			triangoli [2 + numero * 6] = 2 + numero * 4;
+			triangoli [3 + numero * 6] = 1 + numero * 4;
+			triangoli [4 + numero * 6] = 3 + numero * 4;
+			triangoli [5 + numero * 6] = 2 + numero * 4;
 			++numero;
-			++f;
+			++i;
 		}
-		b.vertices = c;
-		b.uv = d;
-		b.triangles = e;
-		b.RecalculateNormals ();
+		mesh.vertices = vertici;
+		mesh.uv = uv_val;
+		mesh.triangles = triangoli;
+		mesh.RecalculateNormals ();
 	}
 	
 	public virtual void  play_object (int num)
 	{
-		MeshFilter a;
-		a = ((MeshFilter)(object_animate [num].GetComponent (typeof(MeshFilter))));
-		Mesh b;
-		b = a.mesh;
-		Vector3[] c;
-		c = b.vertices;
-		Vector3[] d;
-		d = new Vector3[c.Length];
-		Vector2[] e;
-		e = new Vector2[c.Length];
-		Color[] f;
-		f = new Color[((System.Array)c).Length];
+		MeshFilter meshFilter = ((MeshFilter)(object_animate [num].GetComponent (typeof(MeshFilter))));
+		Mesh mesh = meshFilter.mesh;
+		Vector3[] vertici = mesh.vertices;
+		Vector3[] vertici2 = new Vector3[vertici.Length];
+		Vector2[] uv_val = new Vector2[vertici.Length];
+		Color[] colori_val = new Color[vertici.Length];
 		frames_anim [num] = frames_anim [num] + anim_mode_velocity [num];
 		if (frames_anim [num] > anim_mode_finish [num]) {
 			if (anim_mode [num] == 1) {
@@ -409,44 +379,35 @@ public class intro : MonoBehaviour
 		numero = 0;
 		posz = 0;
 		v_float = risoluzione_y / 768 * 10.02f;
-		int g;
-		g = 0;
-		while (g <= numero_objects [num]) {
+		int i = 0;
+		while (i <= numero_objects [num]) {
 			posx = 0;
 			if (num == 2) {
-				if (g == 12) {
+				if (i == 12) {
 					posx += musica_volume;
 				}
-				if (g == 11) {
+				if (i == 11) {
 					posx += effetti_volume;
 				}
 			}
-			v_int = g * max_vertex + (numero_objects [num] + 1) * frames * max_vertex + partenza_array_anim [num];
-			Vector3 h;
-			h = new Vector3 (posx + vertex [v_int], posy + vertex [v_int + 4], 0);
-			d [0 + numero * 4] = h;
-			Vector3 i;
-			i = new Vector3 (posx + vertex [v_int + 1], posy + vertex [v_int + 5], 0);
-			d [1 + numero * 4] = i;
-			Vector3 j;
-			j = new Vector3 (posx + vertex [v_int + 2], posy + vertex [v_int + 6], 0);
-			d [2 + numero * 4] = j;
-			Vector3 l;
-			l = new Vector3 (posx + vertex [v_int + 3], posy + vertex [v_int + 7], 0);
-			d [3 + numero * 4] = l;
+			v_int = i * max_vertex + (numero_objects [num] + 1) * frames * max_vertex + partenza_array_anim [num];
+			vertici2 [0 + numero * 4] = new Vector3 (posx + vertex [v_int], posy + vertex [v_int + 4], 0);
+			vertici2 [1 + numero * 4] = new Vector3 (posx + vertex [v_int + 1], posy + vertex [v_int + 5], 0);
+			vertici2 [2 + numero * 4] = new Vector3 (posx + vertex [v_int + 2], posy + vertex [v_int + 6], 0);
+			vertici2 [3 + numero * 4] = new Vector3 (posx + vertex [v_int + 3], posy + vertex [v_int + 7], 0);
 			alpha = vertex [v_int + 8];
 			c_red = vertex [v_int + 9];
 			c_green = vertex [v_int + 10];
 			c_blu = vertex [v_int + 11];
 			if (num == 2) {
-				if (g == 13) {
+				if (i == 13) {
 					if (audio_disattivo == 0) {
 						v_int = 13 * max_vertex + (numero_objects [num] + 1) * frames * max_vertex + partenza_array_anim [num];
 					} else {
 						v_int = 4 * max_vertex + (numero_objects [num] + 1) * frames * max_vertex + partenza_array_anim [num];
 					}
 				}
-				if (g == 3) {
+				if (i == 3) {
 					if (dettagli_attivi == 0) {
 						v_int = 3 * max_vertex + (numero_objects [num] + 1) * frames * max_vertex + partenza_array_anim [num];
 					} else {
@@ -458,55 +419,31 @@ public class intro : MonoBehaviour
 			rif_u1 = vertex [v_int + 13];
 			rif_v0 = vertex [v_int + 14];
 			rif_v1 = vertex [v_int + 15];
-			Vector2 m;
-			m = new Vector2 (rif_u0, rif_v0);
-			e [0 + numero * 4] = m;
-			Vector2 o;
-			o = new Vector2 (rif_u1, rif_v0);
-			e [1 + numero * 4] = o;
-			Vector2 p;
-			p = new Vector2 (rif_u0, rif_v1);
-			e [2 + numero * 4] = p;
-			Vector2 q;
-			q = new Vector2 (rif_u1, rif_v1);
-			e [3 + numero * 4] = q;
-			Color r;
-			r = new Color (c_red, c_green, c_blu, alpha);
-			f [0 + numero * 4] = r;
-			Color s;
-			s = new Color (c_red, c_green, c_blu, alpha);
-			f [1 + numero * 4] = s;
-			Color t;
-			t = new Color (c_red, c_green, c_blu, alpha);
-			f [2 + numero * 4] = t;
-			Color u;
-			u = new Color (c_red, c_green, c_blu, alpha);
-			f [3 + numero * 4] = u;
-			Vector2 v;
-			v = new Vector2 (rif_u0, rif_v0);
-			e [0 + numero * 4] = v;
-			Vector2 w;
-			w = new Vector2 (rif_u1, rif_v0);
-			e [1 + numero * 4] = w;
-			Vector2 x;
-			x = new Vector2 (rif_u0, rif_v1);
-			e [2 + numero * 4] = x;
-			Vector2 y;
-			y = new Vector2 (rif_u1, rif_v1);
-			e [3 + numero * 4] = y;
+			uv_val [0 + numero * 4] = new Vector2 (rif_u0, rif_v0);
+			uv_val [1 + numero * 4] = new Vector2 (rif_u1, rif_v0);
+			uv_val [2 + numero * 4] = new Vector2 (rif_u0, rif_v1);
+			uv_val [3 + numero * 4] = new Vector2 (rif_u1, rif_v1);
+			colori_val [0 + numero * 4] = new Color (c_red, c_green, c_blu, alpha);
+			colori_val [1 + numero * 4] = new Color (c_red, c_green, c_blu, alpha);
+			colori_val [2 + numero * 4] = new Color (c_red, c_green, c_blu, alpha);
+			colori_val [3 + numero * 4] = new Color (c_red, c_green, c_blu, alpha);
+			uv_val [0 + numero * 4] = new Vector2 (rif_u0, rif_v0);
+			uv_val [1 + numero * 4] = new Vector2 (rif_u1, rif_v0);
+			uv_val [2 + numero * 4] = new Vector2 (rif_u0, rif_v1);
+			uv_val [3 + numero * 4] = new Vector2 (rif_u1, rif_v1);
 			++numero;
-			v_int = g * max_vertex + (numero_objects [num] + 1) * frames * max_vertex + partenza_array_anim [num];
-			if (pulsante_click [g] == 1) {
-				pos_x_click [g * 2] = risoluzione_x * 0.5f + ((posx + vertex [v_int])) * v_float;
-				pos_y_click [g * 2] = risoluzione_y * 0.5f + ((posy + vertex [v_int + 4])) * v_float;
-				pos_x_click [g * 2 + 1] = risoluzione_x * 0.5f + ((posx + vertex [v_int + 1])) * v_float;
-				pos_y_click [g * 2 + 1] = risoluzione_y * 0.5f + ((posy + vertex [v_int + 6])) * v_float;
+			v_int = i * max_vertex + (numero_objects [num] + 1) * frames * max_vertex + partenza_array_anim [num];
+			if (pulsante_click [i] == 1) {
+				pos_x_click [i * 2] = risoluzione_x * 0.5f + ((posx + vertex [v_int])) * v_float;
+				pos_y_click [i * 2] = risoluzione_y * 0.5f + ((posy + vertex [v_int + 4])) * v_float;
+				pos_x_click [i * 2 + 1] = risoluzione_x * 0.5f + ((posx + vertex [v_int + 1])) * v_float;
+				pos_y_click [i * 2 + 1] = risoluzione_y * 0.5f + ((posy + vertex [v_int + 6])) * v_float;
 			}
-			++g;
+			++i;
 		}
-		b.vertices = d;
-		b.uv = e;
-		b.colors = f;
+		mesh.vertices = vertici2;
+		mesh.uv = uv_val;
+		mesh.colors = colori_val;
 	}
 	public virtual void  Main ()
 	{
