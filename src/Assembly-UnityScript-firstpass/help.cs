@@ -108,14 +108,14 @@ public class help : UnityEngine.MonoBehaviour
 		this.read_anim(0, "menu/sfondo0");
 		this.read_anim(1, "menu/help0");
 		this.che_pagina_x = -20;
-		this.object_animate[1] = ((UnityEngine.GameObject)UnityEngine.Object.Instantiate(((UnityEngine.Object)((UnityEngine.GameObject)UnityEngine.Resources.Load("quad3", typeof(UnityEngine.GameObject))))));
+		this.object_animate[1] = ((UnityEngine.GameObject)UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("quad3", typeof(UnityEngine.GameObject))));
 		this.object_animate[1].renderer.sharedMaterial = ((UnityEngine.Material)UnityEngine.Resources.Load("menu/Materials/help0", typeof(UnityEngine.Material)));
 		this.create_static_object(1);
-		this.play_anim(1, 0, (int)(100), 0, (int)(7), 0, (int)(180), (float)(1));
-		this.object_animate[0] = ((UnityEngine.GameObject)UnityEngine.Object.Instantiate(((UnityEngine.Object)((UnityEngine.GameObject)UnityEngine.Resources.Load("quad3", typeof(UnityEngine.GameObject))))));
+		this.play_anim(1, 0, 100, 0, 7, 0, 180, 1);
+		this.object_animate[0] = ((UnityEngine.GameObject)UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("quad3", typeof(UnityEngine.GameObject))));
 		this.object_animate[0].renderer.sharedMaterial = ((UnityEngine.Material)UnityEngine.Resources.Load("menu/Materials/sfondo0", typeof(UnityEngine.Material)));
 		this.create_static_object(0);
-		this.play_anim(0, 1, (int)(100), 0, (int)(7), 0, (int)(950), (float)(1));
+		this.play_anim(0, 1, 100, 0, 7, 0, 950, 1);
 		this.effetti[0] = ((UnityEngine.AudioClip)UnityEngine.Resources.Load("audio/kick1", typeof(UnityEngine.AudioClip)));
 		this.premuto_pulsante = -1;
 	}
@@ -140,7 +140,7 @@ public class help : UnityEngine.MonoBehaviour
 		}
 		this.molt_scala = 0.115000f;
 		this.pos_pagina = 90;
-		this.xx = (float)(this.che_pagina * this.pos_pagina * this.molt_scala - this.che_pagina_x);
+		this.xx = this.che_pagina * this.pos_pagina * this.molt_scala - this.che_pagina_x;
 		this.che_pagina_x = this.che_pagina_x + this.xx * 0.12f;
 		if (this.ios_attivo == 0 && this.android_attivo == 0)
 		{
@@ -156,20 +156,20 @@ public class help : UnityEngine.MonoBehaviour
 		this.ym = (int)(UnityEngine.Input.mousePosition.y);
 		for (this.n = 0;(this.n <= 3);this.n++)
 		{
-			this.touch_xo[this.n] = (float)(this.touch_x[this.n]);
-			this.touch_yo[this.n] = (float)(this.touch_y[this.n]);
+			this.touch_xo[this.n] = this.touch_x[this.n];
+			this.touch_yo[this.n] = this.touch_y[this.n];
 		}
 		for (this.n = 0;(this.n <= 3);this.n++)
 		{
-			this.touch_x[this.n] = (float)(-1000);
-			this.touch_y[this.n] = (float)(-1000);
+			this.touch_x[this.n] = -1000;
+			this.touch_y[this.n] = -1000;
 		}
 		this.tocchi = -1;
 		for (int i = 0;(i < UnityEngine.iPhoneInput.touchCount);i++)
 		{
 			this.touch = UnityEngine.iPhoneInput.GetTouch(i);
 			this.tocchi = i;
-			int f = ((int)(this.touch.fingerId));
+			int f = this.touch.fingerId;
 			if (f >= 4)
 			{
 				f = f % 4;
@@ -183,29 +183,29 @@ public class help : UnityEngine.MonoBehaviour
 		{
 			for (this.n = 0;(this.n <= 0);this.n++)
 			{
-				this.touch_x[this.n] = (float)(this.xm);
-				this.touch_y[this.n] = (float)(this.ym);
+				this.touch_x[this.n] = this.xm;
+				this.touch_y[this.n] = this.ym;
 			}
 		}
 		this.xx2 = -200;
 		this.yy2 = -200;
 		if (UnityEngine.Input.GetMouseButtonDown(0))
 		{
-			UnityEngine.Ray ray_ = UnityEngine.Camera.main.ScreenPointToRay(new UnityEngine.Vector3(((float)(this.touch_x[0])), ((float)(this.touch_y[0])), ((float)(0))));
-			UnityEngine.RaycastHit hit_ = new UnityEngine.RaycastHit();
-			if (UnityEngine.Physics.Raycast(ray_, out hit_, ((float)(100))))
+			UnityEngine.Ray ray = UnityEngine.Camera.main.ScreenPointToRay(new UnityEngine.Vector3(this.touch_x[0], this.touch_y[0], 0));
+			UnityEngine.RaycastHit hit = new UnityEngine.RaycastHit();
+			if (UnityEngine.Physics.Raycast(ray, out hit, 100))
 			{
-				this.xx2 = (float)(hit_.point.x);
-				this.yy2 = (float)(hit_.point.y);
+				this.xx2 = hit.point.x;
+				this.yy2 = hit.point.y;
 			}
 		}
 		this.gestione_click_pulsanti();
 		this.play_object(1);
-		this.object_animate[1].transform.localScale = ((UnityEngine.Vector3)new UnityEngine.Vector3(this.molt_scala, this.molt_scala, this.molt_scala));
+		this.object_animate[1].transform.localScale = new UnityEngine.Vector3(this.molt_scala, this.molt_scala, this.molt_scala);
 		float molt_scala2 = 0.213000f;
 		this.play_object(0);
-		this.object_animate[0].transform.localScale = ((UnityEngine.Vector3)new UnityEngine.Vector3(molt_scala2, molt_scala2, molt_scala2));
-		this.object_animate[0].transform.position = ((UnityEngine.Vector3)new UnityEngine.Vector3(0, 0, 3));
+		this.object_animate[0].transform.localScale = new UnityEngine.Vector3(molt_scala2, molt_scala2, molt_scala2);
+		this.object_animate[0].transform.position = new UnityEngine.Vector3(0, 0, 3);
 	}
 	public virtual void  gestione_click_pulsanti()
 	{
@@ -253,102 +253,102 @@ public class help : UnityEngine.MonoBehaviour
 				{
 					if (this.pulsante_click[this.n] == 1)
 					{
-						this.xx = (float)((this.pos_x_click[this.n * 2 + 0] + this.pos_x_click[this.n * 2 + 1]) * 0.500000);
-						this.yy = (float)((this.pos_y_click[this.n * 2 + 0] + this.pos_y_click[this.n * 2 + 1]) * 0.500000);
-						this.v_float = (float)(UnityEngine.Mathf.Abs((this.pos_x_click[this.n * 2 + 0] - this.pos_x_click[this.n * 2 + 1])));
-						this.v_float2 = (float)(UnityEngine.Mathf.Abs((this.pos_y_click[this.n * 2 + 0] - this.pos_y_click[this.n * 2 + 1])));
+						this.xx = (this.pos_x_click[this.n * 2 + 0] + this.pos_x_click[this.n * 2 + 1]) * 0.5f;
+						this.yy = (this.pos_y_click[this.n * 2 + 0] + this.pos_y_click[this.n * 2 + 1]) * 0.5f;
+						this.v_float = UnityEngine.Mathf.Abs((this.pos_x_click[this.n * 2 + 0] - this.pos_x_click[this.n * 2 + 1]));
+						this.v_float2 = UnityEngine.Mathf.Abs((this.pos_y_click[this.n * 2 + 0] - this.pos_y_click[this.n * 2 + 1]));
 						if (!(UnityEngine.Mathf.Abs((this.touch_x[i] - this.xx)) >= 0.500000 * this.v_float) && !(UnityEngine.Mathf.Abs((this.touch_y[i] - this.yy)) >= 0.500000 * this.v_float2))
 						{
 							if ((this.ios_attivo == 1 || this.android_attivo == 1) && this.touch_x[i] > 0 || this.ios_attivo == 0 && UnityEngine.Input.GetMouseButton(0))
 							{
 								if (this.premuto_old != this.n && this.audio_disattivo == 0)
 								{
-									this.audio.PlayOneShot(((UnityEngine.AudioClip)this.effetti[0]));
+									this.audio.PlayOneShot(this.effetti[0]);
 								}
-								this.premuto_old = (int)(this.n);
+								this.premuto_old = this.n;
 								if (this.n == 3 || this.n == 21 || this.n == 28 || this.n == 41 || this.n == 54 || this.n == 67 || this.n == 80 || this.n == 93 || this.n == 109 || this.n == 126 || this.n == 152)
 								{
 									UnityEngine.Application.LoadLevel("menu");
 								}
 								if (this.n == 4)
 								{
-									this.che_pagina = (int)(1);
+									this.che_pagina = 1;
 								}
 								if (this.n == 9)
 								{
-									this.che_pagina = (int)(2);
+									this.che_pagina = 2;
 								}
 								if (this.n == 10)
 								{
-									this.che_pagina = (int)(0);
+									this.che_pagina = 0;
 								}
 								if (this.n == 26)
 								{
-									this.che_pagina = (int)(3);
+									this.che_pagina = 3;
 								}
 								if (this.n == 27)
 								{
-									this.che_pagina = (int)(1);
+									this.che_pagina = 1;
 								}
 								if (this.n == 39)
 								{
-									this.che_pagina = (int)(4);
+									this.che_pagina = 4;
 								}
 								if (this.n == 40)
 								{
-									this.che_pagina = (int)(2);
+									this.che_pagina = 2;
 								}
 								if (this.n == 52)
 								{
-									this.che_pagina = (int)(5);
+									this.che_pagina = 5;
 								}
 								if (this.n == 53)
 								{
-									this.che_pagina = (int)(3);
+									this.che_pagina = 3;
 								}
 								if (this.n == 65)
 								{
-									this.che_pagina = (int)(6);
+									this.che_pagina = 6;
 								}
 								if (this.n == 66)
 								{
-									this.che_pagina = (int)(4);
+									this.che_pagina = 4;
 								}
 								if (this.n == 78)
 								{
-									this.che_pagina = (int)(7);
+									this.che_pagina = 7;
 								}
 								if (this.n == 79)
 								{
-									this.che_pagina = (int)(5);
+									this.che_pagina = 5;
 								}
 								if (this.n == 91)
 								{
-									this.che_pagina = (int)(8);
+									this.che_pagina = 8;
 								}
 								if (this.n == 92)
 								{
-									this.che_pagina = (int)(6);
+									this.che_pagina = 6;
 								}
 								if (this.n == 107)
 								{
-									this.che_pagina = (int)(9);
+									this.che_pagina = 9;
 								}
 								if (this.n == 108)
 								{
-									this.che_pagina = (int)(7);
+									this.che_pagina = 7;
 								}
 								if (this.n == 124)
 								{
-									this.che_pagina = (int)(10);
+									this.che_pagina = 10;
 								}
 								if (this.n == 125)
 								{
-									this.che_pagina = (int)(8);
+									this.che_pagina = 8;
 								}
 								if (this.n == 151)
 								{
-									this.che_pagina = (int)(9);
+									this.che_pagina = 9;
 								}
 							}
 						}
@@ -359,10 +359,10 @@ public class help : UnityEngine.MonoBehaviour
 	}
 	public virtual void  controllo_risoluzione()
 	{
-		this.risoluzione_x = (float)(UnityEngine.Screen.width);
-		this.risoluzione_y = (float)(UnityEngine.Screen.height);
-		this.xx = (float)((this.risoluzione_x));
-		this.yy = (float)(this.xx / this.risoluzione_y);
+		this.risoluzione_x = UnityEngine.Screen.width;
+		this.risoluzione_y = UnityEngine.Screen.height;
+		this.xx = this.risoluzione_x;
+		this.yy = this.xx / this.risoluzione_y;
 		if (!(this.yy <= 1.240000) && !(this.yy >= 1.260000))
 		{
 			this.rapporto_risoluzione = 5.4f;
@@ -410,10 +410,10 @@ public class help : UnityEngine.MonoBehaviour
 	}
 	public virtual void  OnGUI()
 	{
-		UnityEngine.GUI.color = ((UnityEngine.Color)new UnityEngine.Color(1, 0, 0));
+		UnityEngine.GUI.color = new UnityEngine.Color(1, 0, 0);
 		if (this.ios_attivo == 0 && this.v_int == 45654)
 		{
-			UnityEngine.GUILayout.Label(((string)(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(this.xx2, " "), this.yy2), " che_pagina "), this.che_pagina))),
+			UnityEngine.GUILayout.Label(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(this.xx2, " "), this.yy2), " che_pagina "), this.che_pagina),
 				new UnityEngine.GUILayoutOption[]{});
 		}
 	}
@@ -421,94 +421,94 @@ public class help : UnityEngine.MonoBehaviour
 	{
 		if (this.anim_numero[num] != number)
 		{
-			this.anim_numero[num] = (int)(-5);
-			this.anim_mode[num] = (int)(tipo);
-			this.anim_mode_start[num] = (int)(start);
-			this.anim_mode_finish[num] = (int)(finish);
-			this.anim_mode_velocity[num] = (float)(anim_speed);
-			this.anim_layers_start[num] = (int)(start_layers);
-			this.anim_layers_finish[num] = (int)(finish_layers);
+			this.anim_numero[num] = -5;
+			this.anim_mode[num] = tipo;
+			this.anim_mode_start[num] = start;
+			this.anim_mode_finish[num] = finish;
+			this.anim_mode_velocity[num] = anim_speed;
+			this.anim_layers_start[num] = start_layers;
+			this.anim_layers_finish[num] = finish_layers;
 			if (this.anim_mode_start[num] >= this.max_frames_import[num])
 			{
-				this.anim_mode_start[num] = (int)(this.max_frames_import[num]);
+				this.anim_mode_start[num] = this.max_frames_import[num];
 			}
 			if (this.anim_mode_finish[num] >= this.max_frames_import[num])
 			{
-				this.anim_mode_finish[num] = (int)(this.max_frames_import[num]);
+				this.anim_mode_finish[num] = this.max_frames_import[num];
 			}
-			this.frames_anim[num] = (float)(start);
+			this.frames_anim[num] = start;
 		}
 	}
 	public virtual void  read_data_pre_anim(int num, string path2)
 	{
 		this.asset = ((UnityEngine.TextAsset)UnityEngine.Resources.Load(path2, typeof(UnityEngine.TextAsset)));
 		this.divisore = 100000;
-		this.sr = ((StreamReader)new StreamReader(new MemoryStream(this.asset.bytes)));
+		this.sr = new StreamReader(new MemoryStream(this.asset.bytes));
 		this.level_s = this.sr.ReadLine();
 		this.level_s = this.sr.ReadLine();
 		this.level_s = this.sr.ReadLine();
 		this.level_s = this.sr.ReadLine();
-		this.max_frames_import[num] = (int)(UnityBuiltins.parseInt(this.level_s));
+		this.max_frames_import[num] = UnityBuiltins.parseInt(this.level_s);
 		this.level_s = this.sr.ReadLine();
-		this.numero_objects[num] = (int)(UnityBuiltins.parseInt(this.level_s));
-		this.partenza_array_anim[num] = (int)(this.dimensione_array_anim);
-		this.dimensione_array_anim = (int)(this.dimensione_array_anim + (this.numero_objects[num] + 1) * this.max_vertex * (this.max_frames_import[num] + 1) + (this.numero_objects[num] + 1) * this.max_vertex);
+		this.numero_objects[num] = UnityBuiltins.parseInt(this.level_s);
+		this.partenza_array_anim[num] = this.dimensione_array_anim;
+		this.dimensione_array_anim = this.dimensione_array_anim + (this.numero_objects[num] + 1) * this.max_vertex * (this.max_frames_import[num] + 1) + (this.numero_objects[num] + 1) * this.max_vertex;
 		this.sr.Close();
 	}
 	public virtual void  read_anim(int num, string path2)
 	{
 		this.asset = ((UnityEngine.TextAsset)UnityEngine.Resources.Load(path2, typeof(UnityEngine.TextAsset)));
 		this.divisore = 100000;
-		this.sr = ((StreamReader)new StreamReader(new MemoryStream(this.asset.bytes)));
+		this.sr = new StreamReader(new MemoryStream(this.asset.bytes));
 		this.level_s = this.sr.ReadLine();
 		this.level_s = this.sr.ReadLine();
 		this.level_s = this.sr.ReadLine();
 		this.level_s = this.sr.ReadLine();
-		this.max_frames_import[num] = (int)(UnityBuiltins.parseInt(this.level_s));
+		this.max_frames_import[num] = UnityBuiltins.parseInt(this.level_s);
 		this.level_s = this.sr.ReadLine();
-		this.numero_objects[num] = (int)(UnityBuiltins.parseInt(this.level_s));
+		this.numero_objects[num] = UnityBuiltins.parseInt(this.level_s);
 		this.level_s = this.sr.ReadLine();
 		this.divisore = 100000;
-		this.ff = (int)(0);
+		this.ff = 0;
 		while (this.ff <= this.max_frames_import[num])
 		{
 			for (this.n = 0;(this.n <= this.numero_objects[num]);this.n++)
 			{
-				this.v_int = (int)(this.max_vertex * this.n + this.max_vertex * (this.numero_objects[num] + 1) * this.ff + this.partenza_array_anim[num]);
+				this.v_int = this.max_vertex * this.n + this.max_vertex * (this.numero_objects[num] + 1) * this.ff + this.partenza_array_anim[num];
 				this.level_s = this.sr.ReadLine();
-				this.vertex[this.v_int + 0] = (float)(UnityBuiltins.parseFloat(this.level_s)) / this.divisore;
+				this.vertex[this.v_int + 0] = UnityBuiltins.parseFloat(this.level_s) / this.divisore;
 				this.level_s = this.sr.ReadLine();
-				this.vertex[this.v_int + 1] = (float)(UnityBuiltins.parseFloat(this.level_s)) / this.divisore;
+				this.vertex[this.v_int + 1] = UnityBuiltins.parseFloat(this.level_s) / this.divisore;
 				this.level_s = this.sr.ReadLine();
-				this.vertex[this.v_int + 2] = (float)(UnityBuiltins.parseFloat(this.level_s)) / this.divisore;
+				this.vertex[this.v_int + 2] = UnityBuiltins.parseFloat(this.level_s) / this.divisore;
 				this.level_s = this.sr.ReadLine();
-				this.vertex[this.v_int + 3] = (float)(UnityBuiltins.parseFloat(this.level_s)) / this.divisore;
+				this.vertex[this.v_int + 3] = UnityBuiltins.parseFloat(this.level_s) / this.divisore;
 				this.level_s = this.sr.ReadLine();
-				this.vertex[this.v_int + 4] = (float)(UnityBuiltins.parseFloat(this.level_s)) / -this.divisore;
+				this.vertex[this.v_int + 4] = UnityBuiltins.parseFloat(this.level_s) / -this.divisore;
 				this.level_s = this.sr.ReadLine();
-				this.vertex[this.v_int + 5] = (float)(UnityBuiltins.parseFloat(this.level_s)) / -this.divisore;
+				this.vertex[this.v_int + 5] = UnityBuiltins.parseFloat(this.level_s) / -this.divisore;
 				this.level_s = this.sr.ReadLine();
-				this.vertex[this.v_int + 6] = (float)(UnityBuiltins.parseFloat(this.level_s)) / -this.divisore;
+				this.vertex[this.v_int + 6] = UnityBuiltins.parseFloat(this.level_s) / -this.divisore;
 				this.level_s = this.sr.ReadLine();
-				this.vertex[this.v_int + 7] = (float)(UnityBuiltins.parseFloat(this.level_s)) / -this.divisore;
+				this.vertex[this.v_int + 7] = UnityBuiltins.parseFloat(this.level_s) / -this.divisore;
 				this.level_s = this.sr.ReadLine();
-				this.vertex[this.v_int + 8] = (float)(UnityBuiltins.parseFloat(this.level_s)) / this.divisore;
+				this.vertex[this.v_int + 8] = UnityBuiltins.parseFloat(this.level_s) / this.divisore;
 				this.level_s = this.sr.ReadLine();
-				this.vertex[this.v_int + 9] = (float)(UnityBuiltins.parseFloat(this.level_s)) / this.divisore;
+				this.vertex[this.v_int + 9] = UnityBuiltins.parseFloat(this.level_s) / this.divisore;
 				this.level_s = this.sr.ReadLine();
-				this.vertex[this.v_int + 10] = (float)(UnityBuiltins.parseFloat(this.level_s)) / this.divisore;
+				this.vertex[this.v_int + 10] = UnityBuiltins.parseFloat(this.level_s) / this.divisore;
 				this.level_s = this.sr.ReadLine();
-				this.vertex[this.v_int + 11] = (float)(UnityBuiltins.parseFloat(this.level_s)) / this.divisore;
+				this.vertex[this.v_int + 11] = UnityBuiltins.parseFloat(this.level_s) / this.divisore;
 				this.level_s = this.sr.ReadLine();
-				this.vertex[this.v_int + 12] = (float)(UnityBuiltins.parseFloat(this.level_s)) / this.divisore;
+				this.vertex[this.v_int + 12] = UnityBuiltins.parseFloat(this.level_s) / this.divisore;
 				this.level_s = this.sr.ReadLine();
-				this.vertex[this.v_int + 13] = (float)(UnityBuiltins.parseFloat(this.level_s)) / this.divisore;
+				this.vertex[this.v_int + 13] = UnityBuiltins.parseFloat(this.level_s) / this.divisore;
 				this.level_s = this.sr.ReadLine();
-				this.vertex[this.v_int + 14] = (float)(UnityBuiltins.parseFloat(this.level_s)) / this.divisore;
+				this.vertex[this.v_int + 14] = UnityBuiltins.parseFloat(this.level_s) / this.divisore;
 				this.level_s = this.sr.ReadLine();
-				this.vertex[this.v_int + 15] = (float)(UnityBuiltins.parseFloat(this.level_s)) / this.divisore;
+				this.vertex[this.v_int + 15] = UnityBuiltins.parseFloat(this.level_s) / this.divisore;
 				this.level_s = this.sr.ReadLine();
-				this.vertex[this.v_int + 16] = (float)(UnityBuiltins.parseFloat(this.level_s));
+				this.vertex[this.v_int + 16] = UnityBuiltins.parseFloat(this.level_s);
 				this.level_s = this.sr.ReadLine();
 			}
 			this.ff++;
@@ -518,121 +518,121 @@ public class help : UnityEngine.MonoBehaviour
 	}
 	public virtual void  create_static_object(int num)
 	{
-		UnityEngine.MeshFilter mf0 = ((UnityEngine.MeshFilter)this.object_animate[num].GetComponent(typeof(UnityEngine.MeshFilter)));
-		UnityEngine.Mesh me0 = mf0.mesh;
-		this.max_vert = (int)((this.numero_objects[num] + 1) * 4);
-		me0.Clear();
-		UnityEngine.Vector3[] vertices0 = ((UnityEngine.Vector3[])new UnityEngine.Vector3[this.max_vert]);
-		UnityEngine.Vector2[] uv0 = ((UnityEngine.Vector2[])new UnityEngine.Vector2[this.max_vert]);
-		int[] triangles0 = ((int[])new int[this.max_vert * 3]);
-		this.numero = (int)(0);
+		UnityEngine.MeshFilter meshFilter = ((UnityEngine.MeshFilter)this.object_animate[num].GetComponent(typeof(UnityEngine.MeshFilter)));
+		UnityEngine.Mesh mesh = meshFilter.mesh;
+		this.max_vert = (this.numero_objects[num] + 1) * 4;
+		mesh.Clear();
+		UnityEngine.Vector3[] vertices = new UnityEngine.Vector3[this.max_vert];
+		UnityEngine.Vector2[] uv = new UnityEngine.Vector2[this.max_vert];
+		int[] triangles = new int[this.max_vert * 3];
+		this.numero = 0;
 		for (int i = 0;(i <= this.numero_objects[num]);i++)
 		{
-			this.v_int = (int)(i * this.max_vertex + (this.numero_objects[num] + 1) * this.frames * this.max_vertex);
-			vertices0[0 + this.numero * 4] = ((UnityEngine.Vector3)new UnityEngine.Vector3(this.posx + this.vertex[this.v_int + 0],
+			this.v_int = i * this.max_vertex + (this.numero_objects[num] + 1) * this.frames * this.max_vertex;
+			vertices[0 + this.numero * 4] = new UnityEngine.Vector3(this.posx + this.vertex[this.v_int + 0],
 				this.posy + this.vertex[this.v_int + 4], 0
-			));
-			vertices0[1 + this.numero * 4] = ((UnityEngine.Vector3)new UnityEngine.Vector3(this.posx + this.vertex[this.v_int + 1],
+			);
+			vertices[1 + this.numero * 4] = new UnityEngine.Vector3(this.posx + this.vertex[this.v_int + 1],
 				this.posy + this.vertex[this.v_int + 5], 0
-			));
-			vertices0[2 + this.numero * 4] = ((UnityEngine.Vector3)new UnityEngine.Vector3(this.posx + this.vertex[this.v_int + 2],
+			);
+			vertices[2 + this.numero * 4] = new UnityEngine.Vector3(this.posx + this.vertex[this.v_int + 2],
 				this.posy + this.vertex[this.v_int + 6], 0
-			));
-			vertices0[3 + this.numero * 4] = ((UnityEngine.Vector3)new UnityEngine.Vector3(this.posx + this.vertex[this.v_int + 3],
+			);
+			vertices[3 + this.numero * 4] = new UnityEngine.Vector3(this.posx + this.vertex[this.v_int + 3],
 				this.posy + this.vertex[this.v_int + 7], 0
-			));
-			this.rif_u0 = (float)(this.vertex[this.v_int + 12]);
-			this.rif_u1 = (float)(this.vertex[this.v_int + 13]);
-			this.rif_v0 = (float)(this.vertex[this.v_int + 14]);
-			this.rif_v1 = (float)(this.vertex[this.v_int + 15]);
-			uv0[0 + this.numero * 4] = ((UnityEngine.Vector2)new UnityEngine.Vector2(this.rif_u0, this.rif_v0));
-			uv0[1 + this.numero * 4] = ((UnityEngine.Vector2)new UnityEngine.Vector2(this.rif_u1, this.rif_v0));
-			uv0[2 + this.numero * 4] = ((UnityEngine.Vector2)new UnityEngine.Vector2(this.rif_u0, this.rif_v1));
-			uv0[3 + this.numero * 4] = ((UnityEngine.Vector2)new UnityEngine.Vector2(this.rif_u1, this.rif_v1));
-			triangles0[0 + this.numero * 6] = 0 + this.numero * 4;
-			triangles0[1 + this.numero * 6] = 1 + this.numero * 4;
-			triangles0[2 + this.numero * 6] = 2 + this.numero * 4;
-			triangles0[3 + this.numero * 6] = 1 + this.numero * 4;
-			triangles0[4 + this.numero * 6] = 3 + this.numero * 4;
-			triangles0[5 + this.numero * 6] = 2 + this.numero * 4;
-			this.numero = (int)(this.numero + 1);
+			);
+			this.rif_u0 = this.vertex[this.v_int + 12];
+			this.rif_u1 = this.vertex[this.v_int + 13];
+			this.rif_v0 = this.vertex[this.v_int + 14];
+			this.rif_v1 = this.vertex[this.v_int + 15];
+			uv[0 + this.numero * 4] = new UnityEngine.Vector2(this.rif_u0, this.rif_v0);
+			uv[1 + this.numero * 4] = new UnityEngine.Vector2(this.rif_u1, this.rif_v0);
+			uv[2 + this.numero * 4] = new UnityEngine.Vector2(this.rif_u0, this.rif_v1);
+			uv[3 + this.numero * 4] = new UnityEngine.Vector2(this.rif_u1, this.rif_v1);
+			triangles[0 + this.numero * 6] = 0 + this.numero * 4;
+			triangles[1 + this.numero * 6] = 1 + this.numero * 4;
+			triangles[2 + this.numero * 6] = 2 + this.numero * 4;
+			triangles[3 + this.numero * 6] = 1 + this.numero * 4;
+			triangles[4 + this.numero * 6] = 3 + this.numero * 4;
+			triangles[5 + this.numero * 6] = 2 + this.numero * 4;
+			this.numero = this.numero + 1;
 		}
-		me0.vertices = ((UnityEngine.Vector3[])vertices0);
-		me0.uv = ((UnityEngine.Vector2[])uv0);
-		me0.triangles = ((int[])triangles0);
-		me0.RecalculateNormals();
+		mesh.vertices = vertices;
+		mesh.uv = uv;
+		mesh.triangles = triangles;
+		mesh.RecalculateNormals();
 	}
 	public virtual void  play_object(int num)
 	{
-		UnityEngine.MeshFilter mf0 = ((UnityEngine.MeshFilter)this.object_animate[num].GetComponent(typeof(UnityEngine.MeshFilter)));
-		UnityEngine.Mesh me0 = mf0.mesh;
-		UnityEngine.Vector3[] vertices0 = ((UnityEngine.Vector3[])me0.vertices);
-		UnityEngine.Vector3[] new_vertices = ((UnityEngine.Vector3[])new UnityEngine.Vector3[vertices0.Length]);
-		UnityEngine.Vector2[] new_uv = ((UnityEngine.Vector2[])new UnityEngine.Vector2[vertices0.Length]);
-		UnityEngine.Color[] new_colors = ((UnityEngine.Color[])new UnityEngine.Color[vertices0.Length]);
-		this.frames_anim[num] = (float)(this.frames_anim[num] + this.anim_mode_velocity[num]);
+		UnityEngine.MeshFilter meshFilter = ((UnityEngine.MeshFilter)this.object_animate[num].GetComponent(typeof(UnityEngine.MeshFilter)));
+		UnityEngine.Mesh mesh = meshFilter.mesh;
+		UnityEngine.Vector3[] vertices = mesh.vertices;
+		UnityEngine.Vector3[] new_vertices = new UnityEngine.Vector3[vertices.Length];
+		UnityEngine.Vector2[] new_uv = new UnityEngine.Vector2[vertices.Length];
+		UnityEngine.Color[] new_colors = new UnityEngine.Color[vertices.Length];
+		this.frames_anim[num] = this.frames_anim[num] + this.anim_mode_velocity[num];
 		if (this.frames_anim[num] > this.anim_mode_finish[num])
 		{
 			if (this.anim_mode[num] == 1)
 			{
-				this.frames_anim[num] = (float)(this.anim_mode_start[num]);
+				this.frames_anim[num] = this.anim_mode_start[num];
 			}
 			else
 			{
-				this.frames_anim[num] = (float)(this.anim_mode_finish[num]);
+				this.frames_anim[num] = this.anim_mode_finish[num];
 			}
 		}
 		this.frames = (int)(this.frames_anim[num]);
-		this.numero = (int)(0);
-		this.v_float = (float)(this.risoluzione_y / 1024 * 10);
+		this.numero = 0;
+		this.v_float = this.risoluzione_y / 1024 * 10;
 		for (int i = 0;(i <= this.numero_objects[num]);i++)
 		{
-			this.v_int = (int)(i * this.max_vertex + (this.numero_objects[num] + 1) * this.frames * this.max_vertex + this.partenza_array_anim[num]);
+			this.v_int = i * this.max_vertex + (this.numero_objects[num] + 1) * this.frames * this.max_vertex + this.partenza_array_anim[num];
 			this.posx = 0;
 			if (num == 1)
 			{
-				this.posx = (float)(-this.che_pagina_x * 1 / this.molt_scala);
-				float molt_x_pagina0 = (float)(this.vertex[this.v_int + 16]);
-				this.posx = this.posx + molt_x_pagina0 * this.pos_pagina;
+				this.posx = -this.che_pagina_x * 1 / this.molt_scala;
+				float pagina_oggetto = this.vertex[this.v_int + 16];
+				this.posx = this.posx + pagina_oggetto * this.pos_pagina;
 			}
-			this.alpha = (float)(this.vertex[this.v_int + 8]);
-			this.c_red = (float)(this.vertex[this.v_int + 9]);
-			this.c_green = (float)(this.vertex[this.v_int + 10]);
-			this.c_blu = (float)(this.vertex[this.v_int + 11]);
+			this.alpha = this.vertex[this.v_int + 8];
+			this.c_red = this.vertex[this.v_int + 9];
+			this.c_green = this.vertex[this.v_int + 10];
+			this.c_blu = this.vertex[this.v_int + 11];
 			this.verifica_click(i, num);
-			new_vertices[0 + this.numero * 4] = ((UnityEngine.Vector3)new UnityEngine.Vector3(this.posx + this.vertex[this.v_int + 0] + this.posz,
+			new_vertices[0 + this.numero * 4] = new UnityEngine.Vector3(this.posx + this.vertex[this.v_int + 0] + this.posz,
 				this.posy + this.vertex[this.v_int + 4] + this.posz2, 0
-			));
-			new_vertices[1 + this.numero * 4] = ((UnityEngine.Vector3)new UnityEngine.Vector3(this.posx + this.vertex[this.v_int + 1] - this.posz,
+			);
+			new_vertices[1 + this.numero * 4] = new UnityEngine.Vector3(this.posx + this.vertex[this.v_int + 1] - this.posz,
 				this.posy + this.vertex[this.v_int + 5] + this.posz2, 0
-			));
-			new_vertices[2 + this.numero * 4] = ((UnityEngine.Vector3)new UnityEngine.Vector3(this.posx + this.vertex[this.v_int + 2] + this.posz,
+			);
+			new_vertices[2 + this.numero * 4] = new UnityEngine.Vector3(this.posx + this.vertex[this.v_int + 2] + this.posz,
 				this.posy + this.vertex[this.v_int + 6] - this.posz2, 0
-			));
-			new_vertices[3 + this.numero * 4] = ((UnityEngine.Vector3)new UnityEngine.Vector3(this.posx + this.vertex[this.v_int + 3] - this.posz,
+			);
+			new_vertices[3 + this.numero * 4] = new UnityEngine.Vector3(this.posx + this.vertex[this.v_int + 3] - this.posz,
 				this.posy + this.vertex[this.v_int + 7] - this.posz2, 0
-			));
-			this.rif_u0 = (float)(this.vertex[this.v_int + 12]);
-			this.rif_u1 = (float)(this.vertex[this.v_int + 13]);
-			this.rif_v0 = (float)(this.vertex[this.v_int + 14]);
-			this.rif_v1 = (float)(this.vertex[this.v_int + 15]);
-			new_uv[0 + this.numero * 4] = ((UnityEngine.Vector2)new UnityEngine.Vector2(this.rif_u0, this.rif_v0));
-			new_uv[1 + this.numero * 4] = ((UnityEngine.Vector2)new UnityEngine.Vector2(this.rif_u1, this.rif_v0));
-			new_uv[2 + this.numero * 4] = ((UnityEngine.Vector2)new UnityEngine.Vector2(this.rif_u0, this.rif_v1));
-			new_uv[3 + this.numero * 4] = ((UnityEngine.Vector2)new UnityEngine.Vector2(this.rif_u1, this.rif_v1));
-			new_colors[0 + this.numero * 4] = ((UnityEngine.Color)new UnityEngine.Color(this.c_red, this.c_green, this.c_blu, this.alpha));
-			new_colors[1 + this.numero * 4] = ((UnityEngine.Color)new UnityEngine.Color(this.c_red, this.c_green, this.c_blu, this.alpha));
-			new_colors[2 + this.numero * 4] = ((UnityEngine.Color)new UnityEngine.Color(this.c_red, this.c_green, this.c_blu, this.alpha));
-			new_colors[3 + this.numero * 4] = ((UnityEngine.Color)new UnityEngine.Color(this.c_red, this.c_green, this.c_blu, this.alpha));
-			new_uv[0 + this.numero * 4] = ((UnityEngine.Vector2)new UnityEngine.Vector2(this.rif_u0, this.rif_v0));
-			new_uv[1 + this.numero * 4] = ((UnityEngine.Vector2)new UnityEngine.Vector2(this.rif_u1, this.rif_v0));
-			new_uv[2 + this.numero * 4] = ((UnityEngine.Vector2)new UnityEngine.Vector2(this.rif_u0, this.rif_v1));
-			new_uv[3 + this.numero * 4] = ((UnityEngine.Vector2)new UnityEngine.Vector2(this.rif_u1, this.rif_v1));
-			this.numero = (int)(this.numero + 1);
+			);
+			this.rif_u0 = this.vertex[this.v_int + 12];
+			this.rif_u1 = this.vertex[this.v_int + 13];
+			this.rif_v0 = this.vertex[this.v_int + 14];
+			this.rif_v1 = this.vertex[this.v_int + 15];
+			new_uv[0 + this.numero * 4] = new UnityEngine.Vector2(this.rif_u0, this.rif_v0);
+			new_uv[1 + this.numero * 4] = new UnityEngine.Vector2(this.rif_u1, this.rif_v0);
+			new_uv[2 + this.numero * 4] = new UnityEngine.Vector2(this.rif_u0, this.rif_v1);
+			new_uv[3 + this.numero * 4] = new UnityEngine.Vector2(this.rif_u1, this.rif_v1);
+			new_colors[0 + this.numero * 4] = new UnityEngine.Color(this.c_red, this.c_green, this.c_blu, this.alpha);
+			new_colors[1 + this.numero * 4] = new UnityEngine.Color(this.c_red, this.c_green, this.c_blu, this.alpha);
+			new_colors[2 + this.numero * 4] = new UnityEngine.Color(this.c_red, this.c_green, this.c_blu, this.alpha);
+			new_colors[3 + this.numero * 4] = new UnityEngine.Color(this.c_red, this.c_green, this.c_blu, this.alpha);
+			new_uv[0 + this.numero * 4] = new UnityEngine.Vector2(this.rif_u0, this.rif_v0);
+			new_uv[1 + this.numero * 4] = new UnityEngine.Vector2(this.rif_u1, this.rif_v0);
+			new_uv[2 + this.numero * 4] = new UnityEngine.Vector2(this.rif_u0, this.rif_v1);
+			new_uv[3 + this.numero * 4] = new UnityEngine.Vector2(this.rif_u1, this.rif_v1);
+			this.numero = this.numero + 1;
 		}
-		me0.vertices = ((UnityEngine.Vector3[])new_vertices);
-		me0.uv = ((UnityEngine.Vector2[])new_uv);
-		me0.colors = ((UnityEngine.Color[])new_colors);
+		mesh.vertices = new_vertices;
+		mesh.uv = new_uv;
+		mesh.colors = new_colors;
 	}
 	public virtual void  verifica_click(int n, int num)
 	{
@@ -640,12 +640,12 @@ public class help : UnityEngine.MonoBehaviour
 		this.posz2 = 0;
 		if (this.pulsante_click[n] == 1 && num == 1)
 		{
-			this.pos_x_click[n * 2 + 0] = (float)(this.risoluzione_x * 0.500000 + (this.posx + this.vertex[this.v_int + 0]) * this.v_float);
-			this.pos_y_click[n * 2 + 0] = (float)(this.risoluzione_y * 0.500000 + (this.posy + this.vertex[this.v_int + 4]) * this.v_float);
-			this.pos_x_click[n * 2 + 1] = (float)(this.risoluzione_x * 0.500000 + (this.posx + this.vertex[this.v_int + 1]) * this.v_float);
-			this.pos_y_click[n * 2 + 1] = (float)(this.risoluzione_y * 0.500000 + (this.posy + this.vertex[this.v_int + 6]) * this.v_float);
-			this.xx = (float)((this.pos_x_click[n * 2 + 0] + this.pos_x_click[n * 2 + 1]) * 0.500000);
-			this.yy = (float)((this.pos_y_click[n * 2 + 0] + this.pos_y_click[n * 2 + 1]) * 0.500000);
+			this.pos_x_click[n * 2 + 0] = this.risoluzione_x * 0.5f + (this.posx + this.vertex[this.v_int + 0]) * this.v_float;
+			this.pos_y_click[n * 2 + 0] = this.risoluzione_y * 0.5f + (this.posy + this.vertex[this.v_int + 4]) * this.v_float;
+			this.pos_x_click[n * 2 + 1] = this.risoluzione_x * 0.5f + (this.posx + this.vertex[this.v_int + 1]) * this.v_float;
+			this.pos_y_click[n * 2 + 1] = this.risoluzione_y * 0.5f + (this.posy + this.vertex[this.v_int + 6]) * this.v_float;
+			this.xx = (this.pos_x_click[n * 2 + 0] + this.pos_x_click[n * 2 + 1]) * 0.5f;
+			this.yy = (this.pos_y_click[n * 2 + 0] + this.pos_y_click[n * 2 + 1]) * 0.5f;
 			if (!(UnityEngine.Mathf.Abs((this.touch_x[0] - this.xx)) >= 0.500000 * UnityEngine.Mathf.Abs((this.pos_x_click[n * 2 + 0] - this.pos_x_click[n * 2 + 1]))) && !(UnityEngine.Mathf.Abs((this.touch_y[0] - this.yy)) >= 0.500000 * UnityEngine.Mathf.Abs((this.pos_y_click[n * 2 + 0] - this.pos_y_click[n * 2 + 1]))))
 			{
 				this.posz = -0.5f;
@@ -657,13 +657,13 @@ public class help : UnityEngine.MonoBehaviour
 	}
 	public virtual void  carica_iphone()
 	{
-		this.che_personaggio = (int)(UnityEngine.PlayerPrefs.GetInt("che_personaggio"));
-		this.audio_disattivo = (int)(UnityEngine.PlayerPrefs.GetInt("volume_disattivo"));
-		this.musica_volume = (float)(UnityEngine.PlayerPrefs.GetFloat("musica_volume"));
-		this.effetti_volume = (float)(UnityEngine.PlayerPrefs.GetFloat("effetti_volume"));
-		this.dettagli_attivi = (float)(UnityEngine.PlayerPrefs.GetFloat("dettagli_attivi"));
-		this.che_tipo_palla = (int)(UnityEngine.PlayerPrefs.GetInt("che_tipo_palla"));
-		this.allenamento = (int)(UnityEngine.PlayerPrefs.GetInt("allenamento"));
+		this.che_personaggio = UnityEngine.PlayerPrefs.GetInt("che_personaggio");
+		this.audio_disattivo = UnityEngine.PlayerPrefs.GetInt("volume_disattivo");
+		this.musica_volume = UnityEngine.PlayerPrefs.GetFloat("musica_volume");
+		this.effetti_volume = UnityEngine.PlayerPrefs.GetFloat("effetti_volume");
+		this.dettagli_attivi = UnityEngine.PlayerPrefs.GetFloat("dettagli_attivi");
+		this.che_tipo_palla = UnityEngine.PlayerPrefs.GetInt("che_tipo_palla");
+		this.allenamento = UnityEngine.PlayerPrefs.GetInt("allenamento");
 	}
 	public virtual void  salva_iphone()
 	{
@@ -677,32 +677,32 @@ public class help : UnityEngine.MonoBehaviour
 	}
 	public virtual void  Main()
 	{
-		this.max_objects = (int)(20);
-		this.max_vertex = (int)(18);
-		this.max_frames_import = ((int[])new int[this.max_objects]);
-		this.partenza_array_anim = ((int[])new int[this.max_objects]);
-		this.object_animate = ((UnityEngine.GameObject[])new UnityEngine.GameObject[this.max_objects]);
-		this.numero_objects = ((int[])new int[this.max_objects]);
-		this.frames_anim = ((float[])new float[this.max_objects]);
-		this.pos_object_x = ((float[])new float[this.max_objects]);
-		this.pos_object_y = ((float[])new float[this.max_objects]);
-		this.anim_mode = ((int[])new int[this.max_objects]);
-		this.anim_numero = ((int[])new int[this.max_objects]);
-		this.anim_mode_start = ((int[])new int[this.max_objects]);
-		this.anim_mode_finish = ((int[])new int[this.max_objects]);
-		this.anim_layers_start = ((int[])new int[this.max_objects]);
-		this.anim_layers_finish = ((int[])new int[this.max_objects]);
-		this.anim_mode_velocity = ((float[])new float[this.max_objects]);
-		this.touchPhase = ((UnityEngine.iPhoneTouchPhase[])new UnityEngine.iPhoneTouchPhase[5]);
-		this.tapCount = ((int[])new int[5]);
-		this.touch_x = ((float[])new float[15]);
-		this.touch_y = ((float[])new float[15]);
-		this.touch_xo = ((float[])new float[15]);
-		this.touch_yo = ((float[])new float[15]);
-		this.effetti = ((UnityEngine.AudioClip[])new UnityEngine.AudioClip[20]);
-		this.pulsante_attivo = ((int[])new int[152]);
-		this.pulsante_click = ((int[])new int[400]);
-		this.pos_x_click = ((float[])new float[400]);
-		this.pos_y_click = ((float[])new float[400]);
+		this.max_objects = 20;
+		this.max_vertex = 18;
+		this.max_frames_import = new int[this.max_objects];
+		this.partenza_array_anim = new int[this.max_objects];
+		this.object_animate = new UnityEngine.GameObject[this.max_objects];
+		this.numero_objects = new int[this.max_objects];
+		this.frames_anim = new float[this.max_objects];
+		this.pos_object_x = new float[this.max_objects];
+		this.pos_object_y = new float[this.max_objects];
+		this.anim_mode = new int[this.max_objects];
+		this.anim_numero = new int[this.max_objects];
+		this.anim_mode_start = new int[this.max_objects];
+		this.anim_mode_finish = new int[this.max_objects];
+		this.anim_layers_start = new int[this.max_objects];
+		this.anim_layers_finish = new int[this.max_objects];
+		this.anim_mode_velocity = new float[this.max_objects];
+		this.touchPhase = new UnityEngine.iPhoneTouchPhase[5];
+		this.tapCount = new int[5];
+		this.touch_x = new float[15];
+		this.touch_y = new float[15];
+		this.touch_xo = new float[15];
+		this.touch_yo = new float[15];
+		this.effetti = new UnityEngine.AudioClip[20];
+		this.pulsante_attivo = new int[152];
+		this.pulsante_click = new int[400];
+		this.pos_x_click = new float[400];
+		this.pos_y_click = new float[400];
 	}
 }
