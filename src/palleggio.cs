@@ -311,25 +311,25 @@ public class palleggio : MonoBehaviour
 				this.nome_personaggio = "Nicky";
 				this.coeff_potenza = 1.2f;
 			}
-			this.selezione_collisione[0] = (GameObject) UnityEngine.Object.Instantiate((UnityEngine.Object) (GameObject) Resources.Load("anim/selezione", typeof(GameObject)));
-			this.selezione_collisione[1] = (GameObject) UnityEngine.Object.Instantiate((UnityEngine.Object) (GameObject) Resources.Load("anim/selezione", typeof(GameObject)));
-			this.selezione_collisione[2] = (GameObject) UnityEngine.Object.Instantiate((UnityEngine.Object) (GameObject) Resources.Load("anim/selezione", typeof(GameObject)));
-			this.selezione_collisione[3] = (GameObject) UnityEngine.Object.Instantiate((UnityEngine.Object) (GameObject) Resources.Load("anim/selezione", typeof(GameObject)));
-			this.selezione_collisione[4] = (GameObject) UnityEngine.Object.Instantiate((UnityEngine.Object) (GameObject) Resources.Load("anim/selezione", typeof(GameObject)));
-			this.selezione_collisione[5] = (GameObject) UnityEngine.Object.Instantiate((UnityEngine.Object) (GameObject) Resources.Load("anim/selezione", typeof(GameObject)));
-			this.selezione_collisione[10] = (GameObject) UnityEngine.Object.Instantiate((UnityEngine.Object) (GameObject) Resources.Load("anim/selezione", typeof(GameObject)));
-			this.selezione_collisione[11] = (GameObject) UnityEngine.Object.Instantiate((UnityEngine.Object) (GameObject) Resources.Load("anim/selezione", typeof(GameObject)));
-			this.selezione_collisione[12] = (GameObject) UnityEngine.Object.Instantiate((UnityEngine.Object) (GameObject) Resources.Load("anim/selezione", typeof(GameObject)));
-			this.selezione_collisione[13] = (GameObject) UnityEngine.Object.Instantiate((UnityEngine.Object) (GameObject) Resources.Load("anim/selezione", typeof(GameObject)));
-			this.selezione_collisione[14] = (GameObject) UnityEngine.Object.Instantiate((UnityEngine.Object) (GameObject) Resources.Load("anim/selezione", typeof(GameObject)));
-			this.selezione_collisione[15] = (GameObject) UnityEngine.Object.Instantiate((UnityEngine.Object) (GameObject) Resources.Load("anim/selezione", typeof(GameObject)));
-			this.selezione_collisione[20] = (GameObject) UnityEngine.Object.Instantiate((UnityEngine.Object) (GameObject) Resources.Load("anim/selezione", typeof(GameObject)));
-			this.selezione_collisione[21] = (GameObject) UnityEngine.Object.Instantiate((UnityEngine.Object) (GameObject) Resources.Load("anim/selezione", typeof(GameObject)));
-			this.pallone[0] = (GameObject) UnityEngine.Object.Instantiate((UnityEngine.Object) (GameObject) Resources.Load("anim/pallone", typeof(GameObject)));
-			this.pallone[1] = (GameObject) UnityEngine.Object.Instantiate((UnityEngine.Object) (GameObject) Resources.Load("anim/Orange_Ball", typeof(GameObject)));
-			this.pallone[2] = (GameObject) UnityEngine.Object.Instantiate((UnityEngine.Object) (GameObject) Resources.Load("anim/Tennis_Ball", typeof(GameObject)));
-			this.pallone_ombra = (GameObject) UnityEngine.Object.Instantiate((UnityEngine.Object) (GameObject) Resources.Load("anim/pallone_ombra", typeof(GameObject)));
-			this.v_int = (int) UnityEngine.Random.Range((float) 0, (float) 3.99f);
+			this.selezione_collisione[0] = (GameObject) UnityEngine.Object.Instantiate(Resources.Load("anim/selezione", typeof(GameObject)));
+			this.selezione_collisione[1] = (GameObject) UnityEngine.Object.Instantiate(Resources.Load("anim/selezione", typeof(GameObject)));
+			this.selezione_collisione[2] = (GameObject) UnityEngine.Object.Instantiate(Resources.Load("anim/selezione", typeof(GameObject)));
+			this.selezione_collisione[3] = (GameObject) UnityEngine.Object.Instantiate(Resources.Load("anim/selezione", typeof(GameObject)));
+			this.selezione_collisione[4] = (GameObject) UnityEngine.Object.Instantiate(Resources.Load("anim/selezione", typeof(GameObject)));
+			this.selezione_collisione[5] = (GameObject) UnityEngine.Object.Instantiate(Resources.Load("anim/selezione", typeof(GameObject)));
+			this.selezione_collisione[10] = (GameObject) UnityEngine.Object.Instantiate(Resources.Load("anim/selezione", typeof(GameObject)));
+			this.selezione_collisione[11] = (GameObject) UnityEngine.Object.Instantiate(Resources.Load("anim/selezione", typeof(GameObject)));
+			this.selezione_collisione[12] = (GameObject) UnityEngine.Object.Instantiate(Resources.Load("anim/selezione", typeof(GameObject)));
+			this.selezione_collisione[13] = (GameObject) UnityEngine.Object.Instantiate(Resources.Load("anim/selezione", typeof(GameObject)));
+			this.selezione_collisione[14] = (GameObject) UnityEngine.Object.Instantiate(Resources.Load("anim/selezione", typeof(GameObject)));
+			this.selezione_collisione[15] = (GameObject) UnityEngine.Object.Instantiate(Resources.Load("anim/selezione", typeof(GameObject)));
+			this.selezione_collisione[20] = (GameObject) UnityEngine.Object.Instantiate(Resources.Load("anim/selezione", typeof(GameObject)));
+			this.selezione_collisione[21] = (GameObject) UnityEngine.Object.Instantiate(Resources.Load("anim/selezione", typeof(GameObject)));
+			this.pallone[0] = (GameObject) UnityEngine.Object.Instantiate(Resources.Load("anim/pallone", typeof(GameObject)));
+			this.pallone[1] = (GameObject) UnityEngine.Object.Instantiate(Resources.Load("anim/Orange_Ball", typeof(GameObject)));
+			this.pallone[2] = (GameObject) UnityEngine.Object.Instantiate(Resources.Load("anim/Tennis_Ball", typeof(GameObject)));
+			this.pallone_ombra = (GameObject) UnityEngine.Object.Instantiate(Resources.Load("anim/pallone_ombra", typeof(GameObject)));
+			this.v_int = (int) UnityEngine.Random.Range(0, 3.99f);
 			if (this.livello < 10)
 			{
 				this.v_int = 0;
@@ -353,22 +353,22 @@ public class palleggio : MonoBehaviour
 			}
 			if (this.v_int == 0)
 			{
-				this.locazione = (GameObject) UnityEngine.Object.Instantiate((UnityEngine.Object) (GameObject) Resources.Load("Locations/campetto", typeof(GameObject)));
+				this.locazione = (GameObject) UnityEngine.Object.Instantiate(Resources.Load("Locations/campetto", typeof(GameObject)));
 			}
 			if (this.v_int == 1)
 			{
-				this.locazione = (GameObject) UnityEngine.Object.Instantiate((UnityEngine.Object) (GameObject) Resources.Load("Locations/Palestra", typeof(GameObject)));
+				this.locazione = (GameObject) UnityEngine.Object.Instantiate(Resources.Load("Locations/Palestra", typeof(GameObject)));
 			}
 			if (this.v_int == 2)
 			{
-				this.locazione = (GameObject) UnityEngine.Object.Instantiate((UnityEngine.Object) (GameObject) Resources.Load("Locations/Street", typeof(GameObject)));
+				this.locazione = (GameObject) UnityEngine.Object.Instantiate(Resources.Load("Locations/Street", typeof(GameObject)));
 			}
 			if (this.v_int == 3)
 			{
-				this.locazione = (GameObject) UnityEngine.Object.Instantiate((UnityEngine.Object) (GameObject) Resources.Load("Locations/Piedistallo", typeof(GameObject)));
+				this.locazione = (GameObject) UnityEngine.Object.Instantiate(Resources.Load("Locations/Piedistallo", typeof(GameObject)));
 			}
 			this.che_locazione = v_int;
-			this.locazione.transform.position = new Vector3((float) 0, (float) 0, (float) 0);
+			this.locazione.transform.position = new Vector3(0, 0, 0);
 			this.effetti[0] = (AudioClip) Resources.Load("audio/applauso0", typeof(AudioClip));
 			this.effetti[1] = (AudioClip) Resources.Load("audio/applauso1", typeof(AudioClip));
 			this.effetti[10] = (AudioClip) Resources.Load("audio/kick1", typeof(AudioClip));
@@ -388,35 +388,35 @@ public class palleggio : MonoBehaviour
 			this.read_anim(4, "menu/livelli_tutor30");
 			this.read_anim(5, "menu/help0");
 			this.read_anim(6, "menu/sfondo0");
-			this.object_animate[0] = (GameObject) UnityEngine.Object.Instantiate((UnityEngine.Object) (GameObject) Resources.Load("quad3", typeof(GameObject)));
+			this.object_animate[0] = (GameObject) UnityEngine.Object.Instantiate(Resources.Load("quad3", typeof(GameObject)));
 			this.object_animate[0].renderer.sharedMaterial = (Material) Resources.Load("menu/Materials/fine_gioco0", typeof(Material));
 			this.create_static_object(0);
 			this.play_anim(0, 0, 100, 0, 7, 0, 180, 1f);
 			this.object_animate[0].transform.parent = this.transform;
-			this.object_animate[0].transform.position = new Vector3((float) 0, (float) 0, (float) 10);
-			this.object_animate[1] = (GameObject) UnityEngine.Object.Instantiate((UnityEngine.Object) (GameObject) Resources.Load("quad3", typeof(GameObject)));
+			this.object_animate[0].transform.position = new Vector3(0, 0, 10);
+			this.object_animate[1] = (GameObject) UnityEngine.Object.Instantiate(Resources.Load("quad3", typeof(GameObject)));
 			this.object_animate[1].renderer.sharedMaterial = (Material) Resources.Load("menu/Materials/interfaccia0", typeof(Material));
 			this.create_static_object(1);
 			this.play_anim(1, 0, 100, 0, 7, 0, 180, 1f);
 			this.object_animate[1].transform.parent = this.transform;
-			this.object_animate[1].transform.position = new Vector3((float) 0, (float) 0, (float) 10);
-			for (this.n = 2; this.n <= 4; this.object_animate[this.n].renderer.sharedMaterial = (Material) Resources.Load(RuntimeServices.op_Addition(RuntimeServices.op_Addition("menu/Materials/livelli_tutor", (object) (this.n - 1)), "0"), typeof(Material)) , this.create_static_object(this.n) , this.play_anim(this.n, 0, 100, 0, 7, 0, 180, 1f) , this.object_animate[this.n].transform.parent = this.transform , this.object_animate[this.n].transform.position = new Vector3((float) 0, (float) 0, (float) 10) , this.n++)
+			this.object_animate[1].transform.position = new Vector3(0, 0, 10);
+			for (this.n = 2; this.n <= 4; this.object_animate[this.n].renderer.sharedMaterial = (Material) Resources.Load(RuntimeServices.op_Addition(RuntimeServices.op_Addition("menu/Materials/livelli_tutor", this.n - 1), "0"), typeof(Material)) , this.create_static_object(this.n) , this.play_anim(this.n, 0, 100, 0, 7, 0, 180, 1f) , this.object_animate[this.n].transform.parent = this.transform , this.object_animate[this.n].transform.position = new Vector3(0, 0, 10) , this.n++)
 			{
-				this.object_animate[this.n] = (GameObject) UnityEngine.Object.Instantiate((UnityEngine.Object) (GameObject) Resources.Load("quad3", typeof(GameObject)));
+				this.object_animate[this.n] = (GameObject) UnityEngine.Object.Instantiate(Resources.Load("quad3", typeof(GameObject)));
 			}
-			this.object_animate[5] = (GameObject) UnityEngine.Object.Instantiate((UnityEngine.Object) (GameObject) Resources.Load("quad3", typeof(GameObject)));
+			this.object_animate[5] = (GameObject) UnityEngine.Object.Instantiate(Resources.Load("quad3", typeof(GameObject)));
 			this.object_animate[5].renderer.sharedMaterial = (Material) Resources.Load("menu/Materials/help0", typeof(Material));
 			this.create_static_object(5);
 			this.play_anim(5, 0, 100, 0, 7, 0, 180, 1f);
 			this.object_animate[5].transform.parent = this.transform;
-			this.object_animate[5].transform.position = new Vector3((float) 0, (float) 0, (float) 10);
-			this.object_animate[6] = (GameObject) UnityEngine.Object.Instantiate((UnityEngine.Object) (GameObject) Resources.Load("quad3", typeof(GameObject)));
+			this.object_animate[5].transform.position = new Vector3(0, 0, 10);
+			this.object_animate[6] = (GameObject) UnityEngine.Object.Instantiate(Resources.Load("quad3", typeof(GameObject)));
 			this.object_animate[6].renderer.sharedMaterial = (Material) Resources.Load("menu/Materials/sfondo0", typeof(Material));
 			this.create_static_object(6);
 			this.play_anim(6, 0, 100, 0, 7, 0, 180, 1f);
-			this.object_animate[6].transform.position = new Vector3((float) 0, (float) 0, (float) -30);
-			this.transform.position = new Vector3((float) 0, (float) 20, 35 + this.pallone_y * 0.22f);
-			((Component) ((Component) this).transform).transform.LookAt(new Vector3((float) 0, this.pallone_y * 0.15f + 14, (float) 0));
+			this.object_animate[6].transform.position = new Vector3(0, 0, -30);
+			this.transform.position = new Vector3(0, 20, 35 + this.pallone_y * 0.22f);
+			this.transform.LookAt(new Vector3(0, this.pallone_y * 0.15f + 14, 0));
 			if (!(this.molt_raggio > 0.1f))
 			{
 				this.molt_raggio = 1f;
@@ -476,7 +476,7 @@ public class palleggio : MonoBehaviour
 		this.object_animate[4].renderer.enabled = false;
 		this.object_animate[5].renderer.enabled = false;
 		this.play_object(6);
-		this.object_animate[6].transform.localScale = new Vector3((float) 1.2, (float) 1.2, (float) 1.2);
+		this.object_animate[6].transform.localScale = new Vector3(1.2f, 1.2f, 1.2f);
 		this.molt_scala = 0.114f;
 		this.play_object(1);
 		this.object_animate[1].transform.localScale = new Vector3(this.molt_scala, this.molt_scala, this.molt_scala);
@@ -543,7 +543,7 @@ public class palleggio : MonoBehaviour
 			{
 				this.partenza_palleggi = 1;
 				this.pallone_caduta = 0;
-				this.v_int = (int) UnityEngine.Random.Range((float) 0, (float) 9.99f);
+				this.v_int = (int) UnityEngine.Random.Range(0, 9.99f);
 				if (this.allenamento == 0)
 				{
 					this.sblocco_alzate();
@@ -651,7 +651,7 @@ public class palleggio : MonoBehaviour
 				this.pallone[b].renderer.enabled = false;
 				b++;
 			}
-			this.pallone[(int) this.che_palla].renderer.enabled = true;
+			this.pallone[this.che_palla].renderer.enabled = true;
 			this.pallone_ombra.transform.position = new Vector3(this.pallone_x - 1500, this.pallone_y, this.pallone_z);
 			this.pallone_ombra.transform.localScale = new Vector3(this.molt_raggio, this.molt_raggio, this.molt_raggio);
 			this.xx = 0.35f * (this.pallone_y - 2.2f);
@@ -669,7 +669,7 @@ public class palleggio : MonoBehaviour
 			{
 				if (this.audio_disattivo == 0)
 				{
-					((Component) this).audio.PlayOneShot(this.effetti[10]);
+					this.audio.PlayOneShot(this.effetti[10]);
 				}
 				this.attiva_menu = 1;
 			}
@@ -693,8 +693,8 @@ public class palleggio : MonoBehaviour
 		{
 			for (int c = 0; c <= 5; c++)
 			{
-				this.attiva_particella((int) UnityEngine.Random.Range((float) 0, (float) 7.99f), UnityEngine.Random.Range(-0.15f, 0.15f), UnityEngine.Random.Range(-0.1f, 0.1f), (float) -7, (float) 0, (float) -8, UnityEngine.Random.Range(0.6f, 0.95f));
-				this.attiva_particella((int) UnityEngine.Random.Range((float) 0, (float) 7.99f), UnityEngine.Random.Range(-0.15f, 0.15f), UnityEngine.Random.Range(-0.1f, 0.1f), (float) 7, (float) 0, (float) -8, UnityEngine.Random.Range(0.6f, 0.95f));
+				this.attiva_particella((int) UnityEngine.Random.Range(0, 7.99f), UnityEngine.Random.Range(-0.15f, 0.15f), UnityEngine.Random.Range(-0.1f, 0.1f), -7, 0, -8, UnityEngine.Random.Range(0.6f, 0.95f));
+				this.attiva_particella((int) UnityEngine.Random.Range(0, 7.99f), UnityEngine.Random.Range(-0.15f, 0.15f), UnityEngine.Random.Range(-0.1f, 0.1f), 7, 0, -8, UnityEngine.Random.Range(0.6f, 0.95f));
 			}
 		}
 		this.gestione_click_pulsanti();
@@ -884,7 +884,7 @@ public class palleggio : MonoBehaviour
 							{
 								if (this.premuto_old != this.n && this.audio_disattivo == 0)
 								{
-									((Component) this).audio.PlayOneShot(this.effetti[10]);
+									this.audio.PlayOneShot(this.effetti[10]);
 								}
 								this.premuto_old = this.n;
 								if (this.entrato_tutorial == 0 && this.attiva_menu == 0 && this.n == 5)
@@ -991,7 +991,7 @@ public class palleggio : MonoBehaviour
 										{
 											this.entrato_tutorial = 10;
 											this.che_pagina = 0;
-											this.che_pagina_x = (float) (-20 + this.pos_pagina * this.che_pagina * this.molt_scala);
+											this.che_pagina_x = -20 + this.pos_pagina * this.che_pagina * this.molt_scala;
 										}
 										if (this.n == 18 || this.n == 25 || this.n == 34 || this.n == 42 || this.n == 54 || this.n == 59 || this.n == 68 || this.n == 77 || this.n == 87 || this.n == 96)
 										{
@@ -1009,7 +1009,7 @@ public class palleggio : MonoBehaviour
 										{
 											this.entrato_tutorial = 10;
 											this.che_pagina = 0;
-											this.che_pagina_x = (float) (-20 + this.pos_pagina * this.che_pagina * this.molt_scala);
+											this.che_pagina_x = -20 + this.pos_pagina * this.che_pagina * this.molt_scala;
 										}
 										if (this.n == 15 || this.n == 37 || this.n == 38 || this.n == 39 || this.n == 40 || this.n == 41 || this.n == 42 || this.n == 43 || this.n == 44 || this.n == 45)
 										{
@@ -1027,7 +1027,7 @@ public class palleggio : MonoBehaviour
 										{
 											this.entrato_tutorial = 10;
 											this.che_pagina = 0;
-											this.che_pagina_x = (float) (-20 + this.pos_pagina * this.che_pagina * this.molt_scala);
+											this.che_pagina_x = -20 + this.pos_pagina * this.che_pagina * this.molt_scala;
 										}
 										if (this.n == 96 || this.n == 97 || this.n == 98 || this.n == 99 || this.n == 100 || this.n == 101 || this.n == 102 || this.n == 103 || this.n == 104 || this.n == 105)
 										{
@@ -1072,7 +1072,7 @@ public class palleggio : MonoBehaviour
 		{
 			if (!(this.frames_animazione <= 0.916f))
 			{
-				this.v_int = (int) UnityEngine.Random.Range((float) -2.99, (float) 2.99);
+				this.v_int = (int) UnityEngine.Random.Range(-2.99f, 2.99f);
 				if (this.testing == 1)
 				{
 					this.v_int = -this.partenza_fascia;
@@ -1085,7 +1085,7 @@ public class palleggio : MonoBehaviour
 		{
 			if (!(this.frames_animazione <= 0.959f))
 			{
-				this.v_int = (int) UnityEngine.Random.Range((float) -2.99, (float) 2.99);
+				this.v_int = (int) UnityEngine.Random.Range(-2.99f, 2.99f);
 				if (this.testing == 1)
 				{
 					this.v_int = -this.partenza_fascia;
@@ -1106,7 +1106,7 @@ public class palleggio : MonoBehaviour
 		{
 			if (!(this.frames_animazione <= 0.959f))
 			{
-				this.v_int = (int) UnityEngine.Random.Range((float) -2.99, (float) 2.99);
+				this.v_int = (int) UnityEngine.Random.Range(-2.99f, 2.99f);
 				if (this.testing == 1)
 				{
 					this.v_int = -this.partenza_fascia;
@@ -1119,7 +1119,7 @@ public class palleggio : MonoBehaviour
 		{
 			if (!(this.frames_animazione <= 0.959f))
 			{
-				this.v_int = (int) UnityEngine.Random.Range((float) -2.99, (float) 2.99);
+				this.v_int = (int) UnityEngine.Random.Range(-2.99f, 2.99f);
 				if (this.testing == 1)
 				{
 					this.v_int = -this.partenza_fascia;
@@ -1132,7 +1132,7 @@ public class palleggio : MonoBehaviour
 		{
 			if (!(this.frames_animazione <= 0.4f))
 			{
-				this.v_int = (int) UnityEngine.Random.Range((float) 0, (float) 2.99);
+				this.v_int = (int) UnityEngine.Random.Range(0, 2.99f);
 				this.cambio_pos2(this.v_int);
 				this.animazione_personaggio(0);
 			}
@@ -1141,7 +1141,7 @@ public class palleggio : MonoBehaviour
 		{
 			if (!(this.frames_animazione <= 0.4f))
 			{
-				this.v_int = (int) -UnityEngine.Random.Range((float) 0, (float) 2.99);
+				this.v_int = (int) -UnityEngine.Random.Range(0, 2.99f);
 				this.cambio_pos2(this.v_int);
 				this.animazione_personaggio(0);
 			}
@@ -1337,8 +1337,8 @@ public class palleggio : MonoBehaviour
 	{
 		if (this.audio_disattivo == 0)
 		{
-			this.v_int = (int) UnityEngine.Random.Range((float) 0, (float) 1.99);
-			((Component) this).audio.PlayOneShot(this.effetti[this.v_int]);
+			this.v_int = (int) UnityEngine.Random.Range(0, 1.99f);
+			this.audio.PlayOneShot(this.effetti[this.v_int]);
 		}
 	}
 	public virtual void gestione_fascia1()
@@ -1873,14 +1873,14 @@ public class palleggio : MonoBehaviour
 			if (this.pallone_y > this.raggio * this.molt_raggio * 1.02f || this.testing == 1)
 			{
 				this.toccato = -1;
-				Ray ray = Camera.main.ScreenPointToRay(new Vector3(this.touch_x[0], this.touch_y[0], (float) 0));
+				Ray ray = Camera.main.ScreenPointToRay(new Vector3(this.touch_x[0], this.touch_y[0], 0));
 				RaycastHit raycastHit;
-				if (Physics.Raycast(ray, out raycastHit, (float) 200))
+				if (Physics.Raycast(ray, out raycastHit, 200))
 				{
 					this.n = 0;
 					while (this.n <= this.max_area)
 					{
-						if (((GameObject) raycastHit.transform.gameObject).name == this.lista_area_nome[this.n] && this.sblocco_click[this.n] == 1)
+						if (raycastHit.transform.gameObject.name == this.lista_area_nome[this.n] && this.sblocco_click[this.n] == 1)
 						{
 							this.k = 0;
 							while (this.k <= 10)
@@ -2299,7 +2299,7 @@ public class palleggio : MonoBehaviour
 		{
 			this.v_float = 35;
 		}
-		this.dummy.transform.position = new Vector3((float) 0, (float) 20, this.v_float);
+		this.dummy.transform.position = new Vector3(0, 20, this.v_float);
 		this.v_float = 14 + this.pallone_y * 0.15f;
 		if (!(this.v_float <= 20))
 		{
@@ -2309,10 +2309,10 @@ public class palleggio : MonoBehaviour
 		{
 			this.v_float = 14;
 		}
-		((Component) this.dummy.transform).transform.LookAt(new Vector3((float) 0, this.v_float, (float) 0));
+		this.dummy.transform.LookAt(new Vector3(0, this.v_float, 0));
 		this.trasformata_tempo_camera = 0.15f;
-		((Component) this).transform.position = Vector3.Lerp(((Component) Camera.main).transform.position, this.dummy.transform.position, this.trasformata_tempo_camera);
-		((Component) this).transform.rotation = Quaternion.Slerp(((Component) Camera.main).transform.rotation, this.dummy.transform.rotation, this.trasformata_tempo_camera);
+		this.transform.position = Vector3.Lerp(Camera.main.transform.position, this.dummy.transform.position, this.trasformata_tempo_camera);
+		this.transform.rotation = Quaternion.Slerp(Camera.main.transform.rotation, this.dummy.transform.rotation, this.trasformata_tempo_camera);
 	}
 	public virtual void Aggiorna_occhi()
 	{
@@ -2335,7 +2335,7 @@ public class palleggio : MonoBehaviour
 			this.v_float = 0;
 			this.v_float2 = 0;
 		}
-		this.lista_occhi[0].transform.localEulerAngles = new Vector3(this.v_float, this.v_float2, (float) 0);
+		this.lista_occhi[0].transform.localEulerAngles = new Vector3(this.v_float, this.v_float2, 0);
 		this.v_float2 = this.pallone_x * 3;
 		if (!(this.v_float2 <= 16))
 		{
@@ -2349,7 +2349,7 @@ public class palleggio : MonoBehaviour
 		{
 			this.v_float2 = 0;
 		}
-		this.lista_occhi[1].transform.localEulerAngles = new Vector3(this.v_float, this.v_float2, (float) 0);
+		this.lista_occhi[1].transform.localEulerAngles = new Vector3(this.v_float, this.v_float2, 0);
 	}
 	public virtual void parametri_colpo(int fascia, float potenza2, float molt, float spostax)
 	{
@@ -2368,7 +2368,7 @@ public class palleggio : MonoBehaviour
 	{
 		if (this.android_attivo == 0 && this.ios_attivo == 0)
 		{
-			GUI.color = new Color((float) 1, (float) 0, (float) 0);
+			GUI.color = new Color(1, 0, 0);
 			this.timeleft -= Time.deltaTime;
 			this.accum += Time.timeScale / Time.deltaTime;
 			this.frames_fps++;
@@ -2385,13 +2385,13 @@ public class palleggio : MonoBehaviour
 					this.v_int = this.azione_tipo[a];
 				}
 			}
-			if (GUI.Button(new Rect(this.risoluzione_x - 80, (float) 10, (float) 70, (float) 30), RuntimeServices.op_Addition("testing ", (object) this.testing)))
+			if (GUI.Button(new Rect(this.risoluzione_x - 80, 10, 70, 30), RuntimeServices.op_Addition("testing ", this.testing)))
 			{
 				this.testing = 1 - this.testing;
-				this.locazione.transform.position = new Vector3((float) 0, (float) 0, (float) 0);
+				this.locazione.transform.position = new Vector3(0, 0, 0);
 				if (this.testing == 1)
 				{
-					this.locazione.transform.position = new Vector3((float) 1110, (float) 0, (float) 0);
+					this.locazione.transform.position = new Vector3(1110, 0, 0);
 				}
 			}
 		}
@@ -2404,15 +2404,15 @@ public class palleggio : MonoBehaviour
 				if (this.numero_colpi[this.n] > 0)
 				{
 					b++;
-					GUI.Label(new Rect(this.risoluzione_x - 300, (float) (b * 20 + 200), (float) 300, (float) 25), RuntimeServices.op_Addition(RuntimeServices.op_Addition(this.nome_colpo[this.n], ": "), (object) this.numero_colpi[this.n]));
+					GUI.Label(new Rect(this.risoluzione_x - 300, b * 20 + 200, 300, 25), RuntimeServices.op_Addition(RuntimeServices.op_Addition(this.nome_colpo[this.n], ": "), this.numero_colpi[this.n]));
 				}
 				this.n++;
 			}
-			GUI.Label(new Rect(this.risoluzione_x - 400, (float) 10, (float) 300, (float) 25), RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("tot_generici  ", (object) this.tot_generici), " tot_alzate_completato "), (object) this.tot_alzate_completato));
-			GUI.Label(new Rect(this.risoluzione_x - 400, (float) 40, (float) 300, (float) 25), RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("tot_piede_generico  ", (object) this.tot_piede_generico), " fine  "), (object) this.fine_livello));
-			GUI.Label(new Rect(this.risoluzione_x - 400, (float) 70, (float) 300, (float) 25), RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("fatto_coscia_destra  ", (object) this.fatto_coscia_destra), " fatto_coscia_sinistra  "), (object) this.fatto_coscia_sinistra));
-			GUI.Label(new Rect((float) 0, (float) 10, (float) 300, (float) 25), RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("livello  ", (object) (this.livello + 1)), " training "), (object) this.allenamento), " max_livello_superato "), (object) this.max_livello_superato));
-			if (GUI.Button(new Rect(this.risoluzione_x - 80, (float) 50, (float) 70, (float) 30), RuntimeServices.op_Addition("Palla ", (object) this.che_palla)))
+			GUI.Label(new Rect(this.risoluzione_x - 400, 10, 300, 25), RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("tot_generici  ", this.tot_generici), " tot_alzate_completato "), this.tot_alzate_completato));
+			GUI.Label(new Rect(this.risoluzione_x - 400, 40, 300, 25), RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("tot_piede_generico  ", this.tot_piede_generico), " fine  "), this.fine_livello));
+			GUI.Label(new Rect(this.risoluzione_x - 400, 70, 300, 25), RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("fatto_coscia_destra  ", this.fatto_coscia_destra), " fatto_coscia_sinistra  "), this.fatto_coscia_sinistra));
+			GUI.Label(new Rect(0, 10, 300, 25), RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("livello  ", this.livello + 1), " training "), this.allenamento), " max_livello_superato "), this.max_livello_superato));
+			if (GUI.Button(new Rect(this.risoluzione_x - 80, 50, 70, 30), RuntimeServices.op_Addition("Palla ", this.che_palla)))
 			{
 				this.che_palla++;
 				if (this.che_palla > 2)
@@ -2420,23 +2420,23 @@ public class palleggio : MonoBehaviour
 					this.che_palla = 0;
 				}
 			}
-			if (GUI.Button(new Rect(this.risoluzione_x - 80, (float) 100, (float) 70, (float) 30), "menu "))
+			if (GUI.Button(new Rect(this.risoluzione_x - 80, 100, 70, 30), "menu "))
 			{
 				this.attiva_menu = 1;
 			}
-			if (GUI.Button(new Rect(this.risoluzione_x - 80, (float) 150, (float) 70, (float) 30), "quality antialias "))
+			if (GUI.Button(new Rect(this.risoluzione_x - 80, 150, 70, 30), "quality antialias "))
 			{
 				QualitySettings.antiAliasing = 2;
 			}
-			this.coeff_potenza = GUI.HorizontalSlider(new Rect((float) 10, (float) 10, (float) 400, (float) 25), this.coeff_potenza, 0.5f, 2f);
-			this.attrito = GUI.HorizontalSlider(new Rect((float) 10, (float) 60, (float) 400, (float) 25), this.attrito, 0.9f, 0.999f);
-			this.max_gravita = GUI.HorizontalSlider(new Rect((float) 10, (float) 110, (float) 400, (float) 25), this.max_gravita, 0.12f, 0.4f);
-			this.molt_raggio = GUI.HorizontalSlider(new Rect((float) 10, (float) 160, (float) 400, (float) 25), this.molt_raggio, 0.2f, 1f);
-			this.partenza_fascia = (int) GUI.HorizontalSlider(new Rect((float) 10, (float) 210, (float) 400, (float) 25), (float) this.partenza_fascia, (float) -2, (float) 2);
-			GUI.Label(new Rect((float) 10, (float) 20, (float) 400, (float) 25), RuntimeServices.op_Addition(" coeff_potenza", (object) this.coeff_potenza));
-			GUI.Label(new Rect((float) 10, (float) 70, (float) 400, (float) 25), RuntimeServices.op_Addition(" attrito", (object) this.attrito));
-			GUI.Label(new Rect((float) 10, (float) 120, (float) 400, (float) 25), RuntimeServices.op_Addition(" max_gravita", (object) this.max_gravita));
-			GUI.Label(new Rect((float) 10, (float) 170, (float) 400, (float) 25), RuntimeServices.op_Addition(" molt_raggio", (object) this.molt_raggio));
+			this.coeff_potenza = GUI.HorizontalSlider(new Rect(10, 10, 400, 25), this.coeff_potenza, 0.5f, 2f);
+			this.attrito = GUI.HorizontalSlider(new Rect(10, 60, 400, 25), this.attrito, 0.9f, 0.999f);
+			this.max_gravita = GUI.HorizontalSlider(new Rect(10, 110, 400, 25), this.max_gravita, 0.12f, 0.4f);
+			this.molt_raggio = GUI.HorizontalSlider(new Rect(10, 160, 400, 25), this.molt_raggio, 0.2f, 1f);
+			this.partenza_fascia = (int) GUI.HorizontalSlider(new Rect(10, 210, 400, 25), this.partenza_fascia, -2, 2);
+			GUI.Label(new Rect(10, 20, 400, 25), RuntimeServices.op_Addition(" coeff_potenza", this.coeff_potenza));
+			GUI.Label(new Rect(10, 70, 400, 25), RuntimeServices.op_Addition(" attrito", this.attrito));
+			GUI.Label(new Rect(10, 120, 400, 25), RuntimeServices.op_Addition(" max_gravita", this.max_gravita));
+			GUI.Label(new Rect(10, 170, 400, 25), RuntimeServices.op_Addition(" molt_raggio", this.molt_raggio));
 			GUILayout.Label(string.Empty, new GUILayoutOption[0]);
 			GUILayout.Label(string.Empty, new GUILayoutOption[0]);
 			GUILayout.Label(string.Empty, new GUILayoutOption[0]);
@@ -2449,18 +2449,18 @@ public class palleggio : MonoBehaviour
 			GUILayout.Label(string.Empty, new GUILayoutOption[0]);
 			GUILayout.Label(string.Empty, new GUILayoutOption[0]);
 			GUILayout.Label(string.Empty, new GUILayoutOption[0]);
-			GUILayout.Label(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(" fps ", (object) (this.accum / this.frames_fps)), "  pallone_y  "), (object) this.pallone_y), " molt_potenza_pallone  "), (object) this.molt_potenza_pallone), "  che_personaggio  "), (object) this.che_personaggio), new GUILayoutOption[0]);
-			GUILayout.Label(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("  toc: ", (object) this.toccato), " attiva anim  "), (object) this.attiva_anim), "  attiva_alzata  "), (object) this.attiva_alzata), "   premuto_speciale  "), (object) this.premuto_speciale), " livello  "), (object) this.livello), new GUILayoutOption[0]);
-			GUILayout.Label(RuntimeServices.op_Addition("      potenza_pallone ", (object) this.potenza_pallone), new GUILayoutOption[0]);
-			GUILayout.Label(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("      direzione   ", (object) this.direzione), " fascia  "), (object) this.fascia_pallone), "  frames_animazione  "), (object) this.frames_animazione), "  tempo statico "), (object) this.tempo_statico), new GUILayoutOption[0]);
-			GUILayout.Label(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition((object) this.cross_fade, "    cross_fade   "), (object) this.velo_anim), " davanti  "), (object) this.davanti), " potenza_effettiva  "), (object) this.potenza_effettiva), " "), (object) this.touch_x[0]), " nome an8im  "), this.nome_anim), "    "), new GUILayoutOption[0]);
-			GUILayout.Label(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition((object) this.n, "  azione_tot_palleggi  "), (object) this.azione_tot_palleggi), " azione_tot_punti "), (object) this.azione_tot_punti), " azione_tot_speciali "), (object) this.azione_tot_speciali), " azione_tot_stop "), (object) this.azione_tot_stop), new GUILayoutOption[0]);
-			GUILayout.Label(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition((object) this.n, "  tot_destro  "), (object) this.tot_destro), " tot_sinistro "), (object) this.tot_sinistro), " tot_coscia "), (object) this.tot_coscia), " tot_spalla "), (object) this.tot_spalla), " tot_tacco "), (object) this.tot_tacco), " tot_stop "), (object) this.tot_stop), " tot_speciali "), (object) this.tot_speciali), " tot_testa "), (object) this.tot_testa), new GUILayoutOption[0]);
-			GUILayout.Label(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("  tot_punti  ", (object) this.tot_punti), " tot_palleggi "), (object) this.tot_palleggi), new GUILayoutOption[0]);
+			GUILayout.Label(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(" fps ", this.accum / this.frames_fps), "  pallone_y  "), this.pallone_y), " molt_potenza_pallone  "), this.molt_potenza_pallone), "  che_personaggio  "), this.che_personaggio), new GUILayoutOption[0]);
+			GUILayout.Label(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("  toc: ", this.toccato), " attiva anim  "), this.attiva_anim), "  attiva_alzata  "), this.attiva_alzata), "   premuto_speciale  "), this.premuto_speciale), " livello  "), this.livello), new GUILayoutOption[0]);
+			GUILayout.Label(RuntimeServices.op_Addition("      potenza_pallone ", this.potenza_pallone), new GUILayoutOption[0]);
+			GUILayout.Label(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("      direzione   ", this.direzione), " fascia  "), this.fascia_pallone), "  frames_animazione  "), this.frames_animazione), "  tempo statico "), this.tempo_statico), new GUILayoutOption[0]);
+			GUILayout.Label(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(this.cross_fade, "    cross_fade   "), this.velo_anim), " davanti  "), this.davanti), " potenza_effettiva  "), this.potenza_effettiva), " "), this.touch_x[0]), " nome an8im  "), this.nome_anim), "    "), new GUILayoutOption[0]);
+			GUILayout.Label(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(this.n, "  azione_tot_palleggi  "), this.azione_tot_palleggi), " azione_tot_punti "), this.azione_tot_punti), " azione_tot_speciali "), this.azione_tot_speciali), " azione_tot_stop "), this.azione_tot_stop), new GUILayoutOption[0]);
+			GUILayout.Label(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(this.n, "  tot_destro  "), this.tot_destro), " tot_sinistro "), this.tot_sinistro), " tot_coscia "), this.tot_coscia), " tot_spalla "), this.tot_spalla), " tot_tacco "), this.tot_tacco), " tot_stop "), this.tot_stop), " tot_speciali "), this.tot_speciali), " tot_testa "), this.tot_testa), new GUILayoutOption[0]);
+			GUILayout.Label(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("  tot_punti  ", this.tot_punti), " tot_palleggi "), this.tot_palleggi), new GUILayoutOption[0]);
 			this.n = 0;
 			while (this.n <= 10)
 			{
-				GUILayout.Label(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition((object) this.n, " azione_tipo  "), (object) this.azione_tipo[this.n]), "  n: "), (object) this.azione_tipo_numero[this.n]), new GUILayoutOption[0]);
+				GUILayout.Label(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(this.n, " azione_tipo  "), this.azione_tipo[this.n]), "  n: "), this.azione_tipo_numero[this.n]), new GUILayoutOption[0]);
 				this.n++;
 			}
 			if (this.toccato > -1)
@@ -2571,7 +2571,7 @@ public class palleggio : MonoBehaviour
 	}
 	public virtual void create_static_object(int num)
 	{
-		MeshFilter meshFilter = (MeshFilter) ((GameObject) this.object_animate[num]).GetComponent(typeof(MeshFilter));
+		MeshFilter meshFilter = (MeshFilter) this.object_animate[num].GetComponent(typeof(MeshFilter));
 		Mesh mesh = meshFilter.mesh;
 		this.max_vert = (this.numero_objects[num] + 1) * 4;
 		mesh.Clear();
@@ -2582,10 +2582,10 @@ public class palleggio : MonoBehaviour
 		for (int i = 0; i <= this.numero_objects[num]; i++)
 		{
 			this.v_int = i * this.max_vertex + (this.numero_objects[num] + 1) * this.frames * this.max_vertex;
-			array[0 + this.numero * 4] = new Vector3(this.posx + this.vertex[this.v_int], this.posy + this.vertex[this.v_int + 4], (float) 0);
-			array[1 + this.numero * 4] = new Vector3(this.posx + this.vertex[this.v_int + 1], this.posy + this.vertex[this.v_int + 5], (float) 0);
-			array[2 + this.numero * 4] = new Vector3(this.posx + this.vertex[this.v_int + 2], this.posy + this.vertex[this.v_int + 6], (float) 0);
-			array[3 + this.numero * 4] = new Vector3(this.posx + this.vertex[this.v_int + 3], this.posy + this.vertex[this.v_int + 7], (float) 0);
+			array[0 + this.numero * 4] = new Vector3(this.posx + this.vertex[this.v_int], this.posy + this.vertex[this.v_int + 4], 0);
+			array[1 + this.numero * 4] = new Vector3(this.posx + this.vertex[this.v_int + 1], this.posy + this.vertex[this.v_int + 5], 0);
+			array[2 + this.numero * 4] = new Vector3(this.posx + this.vertex[this.v_int + 2], this.posy + this.vertex[this.v_int + 6], 0);
+			array[3 + this.numero * 4] = new Vector3(this.posx + this.vertex[this.v_int + 3], this.posy + this.vertex[this.v_int + 7], 0);
 			this.rif_u0 = this.vertex[this.v_int + 12];
 			this.rif_u1 = this.vertex[this.v_int + 13];
 			this.rif_v0 = this.vertex[this.v_int + 14];
@@ -2609,12 +2609,12 @@ public class palleggio : MonoBehaviour
 	}
 	public virtual void play_object(int num)
 	{
-		MeshFilter meshFilter = (MeshFilter) ((GameObject) this.object_animate[num]).GetComponent(typeof(MeshFilter));
+		MeshFilter meshFilter = (MeshFilter) this.object_animate[num].GetComponent(typeof(MeshFilter));
 		Mesh mesh = meshFilter.mesh;
 		Vector3[] vertices = mesh.vertices;
-		Vector3[] array = new Vector3[((Array) vertices).Length];
-		Vector2[] array2 = new Vector2[((Array) vertices).Length];
-		Color[] array3 = new Color[((Array) vertices).Length];
+		Vector3[] array = new Vector3[vertices.Length];
+		Vector2[] array2 = new Vector2[vertices.Length];
+		Color[] array3 = new Color[vertices.Length];
 		this.frames_anim[num] = this.frames_anim[num] + this.anim_mode_velocity[num];
 		if (!(this.frames_anim[num] <= this.anim_mode_finish[num]))
 		{
@@ -2777,10 +2777,10 @@ public class palleggio : MonoBehaviour
 			this.c_green = this.vertex[this.v_int + 10];
 			this.c_blu = this.vertex[this.v_int + 11];
 			this.verifica_click(i, num);
-			array[0 + this.numero * 4] = new Vector3(this.posx + this.vertex[this.v_int] + this.posz, v_float4 + this.posz2, (float) 0);
-			array[1 + this.numero * 4] = new Vector3(this.posx + this.vertex[this.v_int + 1] - this.posz, v_float5 + this.posz2, (float) 0);
-			array[2 + this.numero * 4] = new Vector3(this.posx + this.vertex[this.v_int + 2] + this.posz, v_float6 - this.posz2, (float) 0);
-			array[3 + this.numero * 4] = new Vector3(this.posx + this.vertex[this.v_int + 3] - this.posz, v_float7 - this.posz2, (float) 0);
+			array[0 + this.numero * 4] = new Vector3(this.posx + this.vertex[this.v_int] + this.posz, v_float4 + this.posz2, 0);
+			array[1 + this.numero * 4] = new Vector3(this.posx + this.vertex[this.v_int + 1] - this.posz, v_float5 + this.posz2, 0);
+			array[2 + this.numero * 4] = new Vector3(this.posx + this.vertex[this.v_int + 2] + this.posz, v_float6 - this.posz2, 0);
+			array[3 + this.numero * 4] = new Vector3(this.posx + this.vertex[this.v_int + 3] - this.posz, v_float7 - this.posz2, 0);
 			if (num == 1)
 			{
 				if (num2 == 0 && i != 5)
@@ -2970,8 +2970,8 @@ public class palleggio : MonoBehaviour
 			this.attiva_alzata = 0;
 			this.tempo_statico = 1.3f;
 			this.prima_alzata = 0;
-			this.v_int = (int) UnityEngine.Random.Range((float) 0, (float) 1.99);
-			this.nome_anim = RuntimeServices.op_Addition("idle", (object) this.v_int);
+			this.v_int = (int) UnityEngine.Random.Range(0, 1.99f);
+			this.nome_anim = RuntimeServices.op_Addition("idle", this.v_int);
 			this.cross_fade = UnityEngine.Random.Range(0.2f, 0.24f);
 			this.velo_anim = 0.12f;
 			if (this.rallentamento_cross_fade_idle == 1)
@@ -3241,8 +3241,8 @@ public class palleggio : MonoBehaviour
 			if (num == 20 || num == 21 || num == 22)
 			{
 				this.yy = this.pallone_y - this.sfere_collisione[0].transform.position.y;
-				this.nome_anim = RuntimeServices.op_Addition("colpo_piededx", (object) (num - 20));
-				this.nome_colpo[num] = RuntimeServices.op_Addition("Colpo Piede dx ", (object) (num - 20));
+				this.nome_anim = RuntimeServices.op_Addition("colpo_piededx", num - 20);
+				this.nome_colpo[num] = RuntimeServices.op_Addition("Colpo Piede dx ", num - 20);
 				this.cross_fade = this.yy * this.yy / 3000f;
 				this.velo_anim = 1.25f - this.yy / 12f;
 				if (!(this.velo_anim >= 0.6f))
@@ -3255,8 +3255,8 @@ public class palleggio : MonoBehaviour
 			if (num == 30 || num == 31 || num == 32)
 			{
 				this.yy = this.pallone_y - this.sfere_collisione[10].transform.position.y;
-				this.nome_anim = RuntimeServices.op_Addition("colpo_piedesn", (object) (num - 30));
-				this.nome_colpo[num] = RuntimeServices.op_Addition("Colpo Piede sn ", (object) (num - 30));
+				this.nome_anim = RuntimeServices.op_Addition("colpo_piedesn", num - 30);
+				this.nome_colpo[num] = RuntimeServices.op_Addition("Colpo Piede sn ", num - 30);
 				this.cross_fade = this.yy * this.yy / 3000f;
 				this.velo_anim = 1.25f - this.yy / 12f;
 				if (!(this.velo_anim >= 0.6f))
@@ -3413,9 +3413,9 @@ public class palleggio : MonoBehaviour
 	}
 	public virtual void crea_personaggio_ombra()
 	{
-		this.personaggio_ombra = (GameObject) UnityEngine.Object.Instantiate((UnityEngine.Object) (GameObject) Resources.Load(RuntimeServices.op_Addition(RuntimeServices.op_Addition("anim/", this.nome_personaggio), "_Motions_001"), typeof(GameObject)));
-		this.personaggio_ombra.transform.position = new Vector3((float) -1500, (float) 0, (float) 0);
-		((UnityEngine.Object) this.personaggio_ombra).name = "ombra_personaggio_anim";
+		this.personaggio_ombra = (GameObject) UnityEngine.Object.Instantiate(Resources.Load(RuntimeServices.op_Addition(RuntimeServices.op_Addition("anim/", this.nome_personaggio), "_Motions_001"), typeof(GameObject)));
+		this.personaggio_ombra.transform.position = new Vector3(-1500, 0, 0);
+		this.personaggio_ombra.name = "ombra_personaggio_anim";
 		this.lista_occhi[10] = GameObject.Find(RuntimeServices.op_Addition("ombra_personaggio_anim/Character_Mesh/", this.nome_personaggio));
 		this.lista_occhi[10].renderer.sharedMaterial = (Material) Resources.Load("anim/Materials/ombra_personaggio", typeof(Material));
 		this.lista_area[13] = GameObject.Find("ombra_personaggio_anim/Pelvis1/L_Leg/ShootArea_CosciaSN");
@@ -3463,8 +3463,8 @@ public class palleggio : MonoBehaviour
 	}
 	public virtual void crea_personaggio()
 	{
-		this.personaggio = (GameObject) UnityEngine.Object.Instantiate((UnityEngine.Object) (GameObject) Resources.Load(RuntimeServices.op_Addition(RuntimeServices.op_Addition("anim/", this.nome_personaggio), "_Motions_001"), typeof(GameObject)));
-		((UnityEngine.Object) this.personaggio).name = "personaggio_anim";
+		this.personaggio = (GameObject) UnityEngine.Object.Instantiate(Resources.Load(RuntimeServices.op_Addition(RuntimeServices.op_Addition("anim/", this.nome_personaggio), "_Motions_001"), typeof(GameObject)));
+		this.personaggio.name = "personaggio_anim";
 		this.lista_area_nome[0] = "ShootArea_Testa";
 		this.lista_area_nome[1] = "ShootArea_SpallaSN";
 		this.lista_area_nome[2] = "ShootArea_SpallaDX";
@@ -3696,20 +3696,20 @@ public class palleggio : MonoBehaviour
 	}
 	public virtual void distruggi_locazione(int tipo)
 	{
-		UnityEngine.Object.DestroyImmediate((UnityEngine.Object) this.locazione);
+		UnityEngine.Object.DestroyImmediate(this.locazione);
 		if (tipo == 1)
 		{
-			this.locazione = (GameObject) UnityEngine.Object.Instantiate((UnityEngine.Object) (GameObject) Resources.Load("Locations/Palestra", typeof(GameObject)));
+			this.locazione = (GameObject) UnityEngine.Object.Instantiate(Resources.Load("Locations/Palestra", typeof(GameObject)));
 		}
 		if (tipo == 2)
 		{
-			this.locazione = (GameObject) UnityEngine.Object.Instantiate((UnityEngine.Object) (GameObject) Resources.Load("Locations/Street", typeof(GameObject)));
+			this.locazione = (GameObject) UnityEngine.Object.Instantiate(Resources.Load("Locations/Street", typeof(GameObject)));
 		}
 		if (tipo == 3)
 		{
-			this.locazione = (GameObject) UnityEngine.Object.Instantiate((UnityEngine.Object) (GameObject) Resources.Load("Locations/Piedistallo", typeof(GameObject)));
+			this.locazione = (GameObject) UnityEngine.Object.Instantiate(Resources.Load("Locations/Piedistallo", typeof(GameObject)));
 		}
-		this.locazione.transform.position = new Vector3((float) 0, (float) 0, (float) 0);
+		this.locazione.transform.position = new Vector3(0, 0, 0);
 	}
 	public virtual void leggi_livello()
 	{
@@ -3889,7 +3889,7 @@ public class palleggio : MonoBehaviour
 			this.entrato_tutorial = 1;
 			this.v_int = this.livello / 10;
 			this.che_pagina = this.livello - this.v_int * 10;
-			this.che_pagina_x = (float) (-20 + this.pos_pagina * this.che_pagina * this.molt_scala);
+			this.che_pagina_x = -20 + this.pos_pagina * this.che_pagina * this.molt_scala;
 			this.che_pagina_x2 = 0;
 		}
 	}
@@ -3965,9 +3965,9 @@ public class palleggio : MonoBehaviour
 		MeshFilter meshFilter = (MeshFilter) this.mesh_particelle.GetComponent(typeof(MeshFilter));
 		Mesh mesh = meshFilter.mesh;
 		Vector3[] vertices = mesh.vertices;
-		Vector3[] array = new Vector3[((Array) vertices).Length];
-		Vector2[] array2 = new Vector2[((Array) vertices).Length];
-		Color[] array3 = new Color[((Array) vertices).Length];
+		Vector3[] array = new Vector3[vertices.Length];
+		Vector2[] array2 = new Vector2[vertices.Length];
+		Color[] array3 = new Color[vertices.Length];
 		this.dimex = 0.125f;
 		this.numero = 0;
 		this.n = 0;
@@ -3993,10 +3993,10 @@ public class palleggio : MonoBehaviour
 				array2[this.pp + 2] = new Vector2((this.vx + 0.02f) * this.dimex, (this.vy + 0.98f) * this.dimex);
 				array2[this.pp + 1] = new Vector2((this.vx + 0.02f) * this.dimex, (this.vy + 0.02f) * this.dimex);
 				this.alpha = this.particella_alpha[this.n];
-				array3[this.pp] = new Color((float) 1, (float) 1, (float) 1, this.alpha);
-				array3[this.pp + 3] = new Color((float) 1, (float) 1, (float) 1, this.alpha);
-				array3[this.pp + 2] = new Color((float) 1, (float) 1, (float) 1, this.alpha);
-				array3[this.pp + 1] = new Color((float) 1, (float) 1, (float) 1, this.alpha);
+				array3[this.pp] = new Color(1, 1, 1, this.alpha);
+				array3[this.pp + 3] = new Color(1, 1, 1, this.alpha);
+				array3[this.pp + 2] = new Color(1, 1, 1, this.alpha);
+				array3[this.pp + 1] = new Color(1, 1, 1, this.alpha);
 			}
 			this.n++;
 		}
@@ -4021,10 +4021,10 @@ public class palleggio : MonoBehaviour
 		this.n = 0;
 		while (this.n <= 5)
 		{
-			this.max_palleggi_record[this.n] = PlayerPrefs.GetInt(RuntimeServices.op_Addition("max_palleggi_record_", (object) this.n));
+			this.max_palleggi_record[this.n] = PlayerPrefs.GetInt(RuntimeServices.op_Addition("max_palleggi_record_", this.n));
 			this.n++;
 		}
-		Debug.Log((object) RuntimeServices.op_Addition("effetti_volume  ", (object) this.effetti_volume));
+		Debug.Log(RuntimeServices.op_Addition("effetti_volume  ", this.effetti_volume));
 	}
 	public virtual void salva_iphone()
 	{
@@ -4058,7 +4058,7 @@ public class palleggio : MonoBehaviour
 		this.n = 0;
 		while (this.n <= 5)
 		{
-			PlayerPrefs.SetInt(RuntimeServices.op_Addition("max_palleggi_record_", (object) this.n), this.max_palleggi_record[this.n]);
+			PlayerPrefs.SetInt(RuntimeServices.op_Addition("max_palleggi_record_", this.n), this.max_palleggi_record[this.n]);
 			this.n++;
 		}
 	}
@@ -4220,7 +4220,7 @@ public class palleggio : MonoBehaviour
 		}
 		if (this.livello >= 10 && this.livello <= 11)
 		{
-			this.v_int = (int) UnityEngine.Random.Range((float) 0, (float) 6.99);
+			this.v_int = (int) UnityEngine.Random.Range(0, 6.99f);
 		}
 		if (this.livello == 12)
 		{
@@ -4228,7 +4228,7 @@ public class palleggio : MonoBehaviour
 		}
 		if (this.livello >= 13 && this.livello <= 17)
 		{
-			this.v_int = (int) UnityEngine.Random.Range((float) 0, (float) 7.99);
+			this.v_int = (int) UnityEngine.Random.Range(0, 7.99f);
 		}
 		if (this.livello == 18)
 		{
@@ -4236,7 +4236,7 @@ public class palleggio : MonoBehaviour
 		}
 		if (this.livello >= 19 && this.livello <= 22)
 		{
-			this.v_int = (int) UnityEngine.Random.Range((float) 0, (float) 8.99);
+			this.v_int = (int) UnityEngine.Random.Range(0, 8.99f);
 		}
 		if (this.livello == 23)
 		{
