@@ -2575,46 +2575,46 @@ public class palleggio : MonoBehaviour
 		Mesh mesh = meshFilter.mesh;
 		this.max_vert = (this.numero_objects[num] + 1) * 4;
 		mesh.Clear();
-		Vector3[] array = new Vector3[this.max_vert];
-		Vector2[] array2 = new Vector2[this.max_vert];
-		int[] array3 = new int[this.max_vert * 3];
+		Vector3[] vertici = new Vector3[this.max_vert];
+		Vector2[] uv_val = new Vector2[this.max_vert];
+		int[] triangoli = new int[this.max_vert * 3];
 		this.numero = 0;
 		for (int i = 0; i <= this.numero_objects[num]; i++)
 		{
 			this.v_int = i * this.max_vertex + (this.numero_objects[num] + 1) * this.frames * this.max_vertex;
-			array[0 + this.numero * 4] = new Vector3(this.posx + this.vertex[this.v_int], this.posy + this.vertex[this.v_int + 4], 0);
-			array[1 + this.numero * 4] = new Vector3(this.posx + this.vertex[this.v_int + 1], this.posy + this.vertex[this.v_int + 5], 0);
-			array[2 + this.numero * 4] = new Vector3(this.posx + this.vertex[this.v_int + 2], this.posy + this.vertex[this.v_int + 6], 0);
-			array[3 + this.numero * 4] = new Vector3(this.posx + this.vertex[this.v_int + 3], this.posy + this.vertex[this.v_int + 7], 0);
+			vertici[0 + this.numero * 4] = new Vector3(this.posx + this.vertex[this.v_int], this.posy + this.vertex[this.v_int + 4], 0);
+			vertici[1 + this.numero * 4] = new Vector3(this.posx + this.vertex[this.v_int + 1], this.posy + this.vertex[this.v_int + 5], 0);
+			vertici[2 + this.numero * 4] = new Vector3(this.posx + this.vertex[this.v_int + 2], this.posy + this.vertex[this.v_int + 6], 0);
+			vertici[3 + this.numero * 4] = new Vector3(this.posx + this.vertex[this.v_int + 3], this.posy + this.vertex[this.v_int + 7], 0);
 			this.rif_u0 = this.vertex[this.v_int + 12];
 			this.rif_u1 = this.vertex[this.v_int + 13];
 			this.rif_v0 = this.vertex[this.v_int + 14];
 			this.rif_v1 = this.vertex[this.v_int + 15];
-			array2[0 + this.numero * 4] = new Vector2(this.rif_u0, this.rif_v0);
-			array2[1 + this.numero * 4] = new Vector2(this.rif_u1, this.rif_v0);
-			array2[2 + this.numero * 4] = new Vector2(this.rif_u0, this.rif_v1);
-			array2[3 + this.numero * 4] = new Vector2(this.rif_u1, this.rif_v1);
-			array3[0 + this.numero * 6] = 0 + this.numero * 4;
-			array3[1 + this.numero * 6] = 1 + this.numero * 4;
-			array3[2 + this.numero * 6] = 2 + this.numero * 4;
-			array3[3 + this.numero * 6] = 1 + this.numero * 4;
-			array3[4 + this.numero * 6] = 3 + this.numero * 4;
-			array3[5 + this.numero * 6] = 2 + this.numero * 4;
+			uv_val[0 + this.numero * 4] = new Vector2(this.rif_u0, this.rif_v0);
+			uv_val[1 + this.numero * 4] = new Vector2(this.rif_u1, this.rif_v0);
+			uv_val[2 + this.numero * 4] = new Vector2(this.rif_u0, this.rif_v1);
+			uv_val[3 + this.numero * 4] = new Vector2(this.rif_u1, this.rif_v1);
+			triangoli[0 + this.numero * 6] = 0 + this.numero * 4;
+			triangoli[1 + this.numero * 6] = 1 + this.numero * 4;
+			triangoli[2 + this.numero * 6] = 2 + this.numero * 4;
+			triangoli[3 + this.numero * 6] = 1 + this.numero * 4;
+			triangoli[4 + this.numero * 6] = 3 + this.numero * 4;
+			triangoli[5 + this.numero * 6] = 2 + this.numero * 4;
 			this.numero++;
 		}
-		mesh.vertices = array;
-		mesh.uv = array2;
-		mesh.triangles = array3;
+		mesh.vertices = vertici;
+		mesh.uv = uv_val;
+		mesh.triangles = triangoli;
 		mesh.RecalculateNormals();
 	}
 	public virtual void play_object(int num)
 	{
 		MeshFilter meshFilter = (MeshFilter) this.object_animate[num].GetComponent(typeof(MeshFilter));
 		Mesh mesh = meshFilter.mesh;
-		Vector3[] vertices = mesh.vertices;
-		Vector3[] array = new Vector3[vertices.Length];
-		Vector2[] array2 = new Vector2[vertices.Length];
-		Color[] array3 = new Color[vertices.Length];
+		Vector3[] vertici = mesh.vertices;
+		Vector3[] vertici2 = new Vector3[vertici.Length];
+		Vector2[] uv_val = new Vector2[vertici.Length];
+		Color[] colori_val = new Color[vertici.Length];
 		this.frames_anim[num] = this.frames_anim[num] + this.anim_mode_velocity[num];
 		if (!(this.frames_anim[num] <= this.anim_mode_finish[num]))
 		{
@@ -2655,13 +2655,13 @@ public class palleggio : MonoBehaviour
 		for (int i = 0; i <= this.numero_objects[num]; i++)
 		{
 			this.v_int = i * this.max_vertex + (this.numero_objects[num] + 1) * this.frames * this.max_vertex + this.partenza_array_anim[num];
-			float num2 = this.vertex[this.v_int + 16];
+			float pagina_oggetto = this.vertex[this.v_int + 16];
 			this.posx = 0;
 			this.posy = 0;
 			if (num == 5)
 			{
 				this.posx = -this.che_pagina_x * 1f / this.molt_scala;
-				this.posx += num2 * this.pos_pagina;
+				this.posx += pagina_oggetto * this.pos_pagina;
 				if (this.entrato_tutorial != 10)
 				{
 					this.posx = 2000;
@@ -2670,7 +2670,7 @@ public class palleggio : MonoBehaviour
 			if (num >= 2 && num <= 4)
 			{
 				this.posx = -this.che_pagina_x * 1f / this.molt_scala;
-				this.posx += num2 * this.pos_pagina;
+				this.posx += pagina_oggetto * this.pos_pagina;
 				if (this.allenamento == 1)
 				{
 					this.posx += 500;
@@ -2758,11 +2758,11 @@ public class palleggio : MonoBehaviour
 					this.v_float4 = this.posy + this.vertex[this.v_int + 6] + (this.vertex[this.v_int + 4] - this.vertex[this.v_int + 6]) * this.potenza_visiva;
 					this.v_float5 = this.posy + this.vertex[this.v_int + 7] + (this.vertex[this.v_int + 5] - this.vertex[this.v_int + 7]) * this.potenza_visiva;
 				}
-				if (num2 == 0)
+				if (pagina_oggetto == 0)
 				{
 					this.posx += this.spostamento_sx;
 				}
-				if (!(num2 < 1))
+				if (!(pagina_oggetto < 1))
 				{
 					this.posx += this.spostamento_dx;
 				}
@@ -2777,13 +2777,13 @@ public class palleggio : MonoBehaviour
 			this.c_green = this.vertex[this.v_int + 10];
 			this.c_blu = this.vertex[this.v_int + 11];
 			this.verifica_click(i, num);
-			array[0 + this.numero * 4] = new Vector3(this.posx + this.vertex[this.v_int] + this.posz, v_float4 + this.posz2, 0);
-			array[1 + this.numero * 4] = new Vector3(this.posx + this.vertex[this.v_int + 1] - this.posz, v_float5 + this.posz2, 0);
-			array[2 + this.numero * 4] = new Vector3(this.posx + this.vertex[this.v_int + 2] + this.posz, v_float6 - this.posz2, 0);
-			array[3 + this.numero * 4] = new Vector3(this.posx + this.vertex[this.v_int + 3] - this.posz, v_float7 - this.posz2, 0);
+			vertici2[0 + this.numero * 4] = new Vector3(this.posx + this.vertex[this.v_int] + this.posz, v_float4 + this.posz2, 0);
+			vertici2[1 + this.numero * 4] = new Vector3(this.posx + this.vertex[this.v_int + 1] - this.posz, v_float5 + this.posz2, 0);
+			vertici2[2 + this.numero * 4] = new Vector3(this.posx + this.vertex[this.v_int + 2] + this.posz, v_float6 - this.posz2, 0);
+			vertici2[3 + this.numero * 4] = new Vector3(this.posx + this.vertex[this.v_int + 3] - this.posz, v_float7 - this.posz2, 0);
 			if (num == 1)
 			{
-				if (num2 == 0 && i != 5)
+				if (pagina_oggetto == 0 && i != 5)
 				{
 					this.alpha = 0.35f;
 				}
@@ -2924,19 +2924,19 @@ public class palleggio : MonoBehaviour
 			{
 				this.alpha = 0.7f;
 			}
-			array3[this.v_int4] = new Color(this.c_red, this.c_green, this.c_blu, this.alpha);
-			array3[1 + this.v_int4] = new Color(this.c_red, this.c_green, this.c_blu, this.alpha);
-			array3[2 + this.v_int4] = new Color(this.c_red, this.c_green, this.c_blu, this.alpha);
-			array3[3 + this.v_int4] = new Color(this.c_red, this.c_green, this.c_blu, this.alpha);
-			array2[0 + this.v_int4] = new Vector2(this.rif_u0, this.rif_v0);
-			array2[1 + this.v_int4] = new Vector2(this.rif_u1, this.rif_v0);
-			array2[2 + this.v_int4] = new Vector2(this.rif_u0, this.rif_v1);
-			array2[3 + this.v_int4] = new Vector2(this.rif_u1, this.rif_v1);
+			colori_val[this.v_int4] = new Color(this.c_red, this.c_green, this.c_blu, this.alpha);
+			colori_val[1 + this.v_int4] = new Color(this.c_red, this.c_green, this.c_blu, this.alpha);
+			colori_val[2 + this.v_int4] = new Color(this.c_red, this.c_green, this.c_blu, this.alpha);
+			colori_val[3 + this.v_int4] = new Color(this.c_red, this.c_green, this.c_blu, this.alpha);
+			uv_val[0 + this.v_int4] = new Vector2(this.rif_u0, this.rif_v0);
+			uv_val[1 + this.v_int4] = new Vector2(this.rif_u1, this.rif_v0);
+			uv_val[2 + this.v_int4] = new Vector2(this.rif_u0, this.rif_v1);
+			uv_val[3 + this.v_int4] = new Vector2(this.rif_u1, this.rif_v1);
 			this.numero++;
 		}
-		mesh.vertices = array;
-		mesh.uv = array2;
-		mesh.colors = array3;
+		mesh.vertices = vertici2;
+		mesh.uv = uv_val;
+		mesh.colors = colori_val;
 	}
 	public virtual void verifica_click(int n, int num)
 	{
@@ -3964,10 +3964,10 @@ public class palleggio : MonoBehaviour
 	{
 		MeshFilter meshFilter = (MeshFilter) this.mesh_particelle.GetComponent(typeof(MeshFilter));
 		Mesh mesh = meshFilter.mesh;
-		Vector3[] vertices = mesh.vertices;
-		Vector3[] array = new Vector3[vertices.Length];
-		Vector2[] array2 = new Vector2[vertices.Length];
-		Color[] array3 = new Color[vertices.Length];
+		Vector3[] vertici = mesh.vertices;
+		Vector3[] vertici2 = new Vector3[vertici.Length];
+		Vector2[] uv_val = new Vector2[vertici.Length];
+		Color[] colori_val = new Color[vertici.Length];
 		this.dimex = 0.125f;
 		this.numero = 0;
 		this.n = 0;
@@ -3984,25 +3984,25 @@ public class palleggio : MonoBehaviour
 				this.vx += this.particella_tipo[this.n];
 				this.dimer = this.particella_dime[this.n];
 				this.dimerz = this.dimer;
-				array[this.pp] = new Vector3(this.dimer + this.posx, this.posy - this.dimerz, this.posz);
-				array[this.pp + 1] = new Vector3(this.dimer + this.posx, this.posy + this.dimerz, this.posz + (this.posy - 20) * 0.01f);
-				array[this.pp + 2] = new Vector3(-this.dimer + this.posx, this.posy + this.dimerz, this.posz + (this.posy - 20) * 0.015f);
-				array[this.pp + 3] = new Vector3(-this.dimer + this.posx, this.posy - this.dimerz, this.posz);
-				array2[this.pp] = new Vector2((this.vx + 0.98f) * this.dimex, (this.vy + 0.02f) * this.dimex);
-				array2[this.pp + 3] = new Vector2((this.vx + 0.98f) * this.dimex, (this.vy + 0.98f) * this.dimex);
-				array2[this.pp + 2] = new Vector2((this.vx + 0.02f) * this.dimex, (this.vy + 0.98f) * this.dimex);
-				array2[this.pp + 1] = new Vector2((this.vx + 0.02f) * this.dimex, (this.vy + 0.02f) * this.dimex);
+				vertici2[this.pp] = new Vector3(this.dimer + this.posx, this.posy - this.dimerz, this.posz);
+				vertici2[this.pp + 1] = new Vector3(this.dimer + this.posx, this.posy + this.dimerz, this.posz + (this.posy - 20) * 0.01f);
+				vertici2[this.pp + 2] = new Vector3(-this.dimer + this.posx, this.posy + this.dimerz, this.posz + (this.posy - 20) * 0.015f);
+				vertici2[this.pp + 3] = new Vector3(-this.dimer + this.posx, this.posy - this.dimerz, this.posz);
+				uv_val[this.pp] = new Vector2((this.vx + 0.98f) * this.dimex, (this.vy + 0.02f) * this.dimex);
+				uv_val[this.pp + 3] = new Vector2((this.vx + 0.98f) * this.dimex, (this.vy + 0.98f) * this.dimex);
+				uv_val[this.pp + 2] = new Vector2((this.vx + 0.02f) * this.dimex, (this.vy + 0.98f) * this.dimex);
+				uv_val[this.pp + 1] = new Vector2((this.vx + 0.02f) * this.dimex, (this.vy + 0.02f) * this.dimex);
 				this.alpha = this.particella_alpha[this.n];
-				array3[this.pp] = new Color(1, 1, 1, this.alpha);
-				array3[this.pp + 3] = new Color(1, 1, 1, this.alpha);
-				array3[this.pp + 2] = new Color(1, 1, 1, this.alpha);
-				array3[this.pp + 1] = new Color(1, 1, 1, this.alpha);
+				colori_val[this.pp] = new Color(1, 1, 1, this.alpha);
+				colori_val[this.pp + 3] = new Color(1, 1, 1, this.alpha);
+				colori_val[this.pp + 2] = new Color(1, 1, 1, this.alpha);
+				colori_val[this.pp + 1] = new Color(1, 1, 1, this.alpha);
 			}
 			this.n++;
 		}
-		mesh.uv = array2;
-		mesh.vertices = array;
-		mesh.colors = array3;
+		mesh.uv = uv_val;
+		mesh.vertices = vertici2;
+		mesh.colors = colori_val;
 	}
 	public virtual void OnApplicationQuit()
 	{
