@@ -203,12 +203,12 @@ public class training : MonoBehaviour
 		read_anim(0, "menu/training0");
 		read_anim(1, "menu/sfondo0");
 		che_pagina_x = -20;
-		object_animate[0] = (GameObject) (Instantiate(Resources.Load("quad3", typeof(GameObject))) as GameObject);
-		((Renderer) object_animate[0].renderer).sharedMaterial = (Resources.Load("menu/Materials/training0", typeof(Material)) as Material);
+		object_animate[0] = Instantiate(Resources.Load("quad3", typeof(GameObject))) as GameObject;
+		object_animate[0].renderer.sharedMaterial = (Resources.Load("menu/Materials/training0", typeof(Material)) as Material);
 		create_static_object(0);
 		play_anim(0, 0, 100, 0, 7, 0, 180, 1f);
-		object_animate[1] = (GameObject) (Instantiate(Resources.Load("quad3", typeof(GameObject))) as GameObject);
-		((Renderer) object_animate[1].renderer).sharedMaterial = (Resources.Load("menu/Materials/sfondo0", typeof(Material)) as Material);
+		object_animate[1] = Instantiate(Resources.Load("quad3", typeof(GameObject))) as GameObject;
+		object_animate[1].renderer.sharedMaterial = (Resources.Load("menu/Materials/sfondo0", typeof(Material)) as Material);
 		create_static_object(1);
 		play_anim(1, 1, 100, 0, 7, 0, 950, 1f);
 		effetti[0] = (Resources.Load("audio/kick1", typeof(AudioClip)) as AudioClip);
@@ -271,8 +271,7 @@ public class training : MonoBehaviour
 		{
 			touch = iPhoneInput.GetTouch(a);
 			tocchi = a;
-			int finger = touch.fingerId;
-			int b = finger % 4;
+			int b = touch.fingerId % 4;
 			touchPhase[b] = touch.phase;
 			tapCount[b] = touch.tapCount;
 			touch_x[a] = touch.position.x;
@@ -359,13 +358,12 @@ public class training : MonoBehaviour
 				n = 0;
 				while (n <= 200)
 				{
-					int i = n;
-					if ((pulsante_click[i] == 1))
+					if ((pulsante_click[n] == 1))
 					{
-						xx = (pos_x_click[i * 2] + pos_x_click[i * 2 + 1]) * 0.5f;
-						yy = (pos_y_click[i * 2] + pos_y_click[i * 2 + 1]) * 0.5f;
-						v_float = Mathf.Abs(pos_x_click[i * 2] - pos_x_click[i * 2 + 1]);
-						v_float2 = Mathf.Abs(pos_y_click[i * 2] - pos_y_click[i * 2 + 1]);
+						xx = (pos_x_click[n * 2] + pos_x_click[n * 2 + 1]) * 0.5f;
+						yy = (pos_y_click[n * 2] + pos_y_click[n * 2 + 1]) * 0.5f;
+						v_float = Mathf.Abs(pos_x_click[n * 2] - pos_x_click[n * 2 + 1]);
+						v_float2 = Mathf.Abs(pos_y_click[n * 2] - pos_y_click[n * 2 + 1]);
 						if (!(Mathf.Abs(touch_x[z] - xx) >= v_float * 0.5f) && !(Mathf.Abs(touch_y[z] - yy) >= v_float2 * 0.5f))
 						{
 							if (((ios_attivo == 1 || android_attivo == 1) && (touch_x[z] > 0) || (ios_attivo == 0 && Input.GetMouseButton(0))))
@@ -373,62 +371,62 @@ public class training : MonoBehaviour
 								premuto_pressione = 10;
 								if (audio_disattivo == 0)
 								{
-									((Component) this).audio.PlayOneShot(effetti[0]);
+									audio.PlayOneShot(effetti[0]);
 								}
-								premuto_old = i;
-								if (i == 29 || i == 35 || i == 47 || i == 52 || i == 50)
+								premuto_old = n;
+								if (n == 29 || n == 35 || n == 47 || n == 52 || n == 50)
 								{
 									Application.LoadLevel("menu");
 								}
-								if (i == 13)
+								if (n == 13)
 								{
 									che_pagina = 0;
 								}
-								if (i == 14 || i == 17)
+								if (n == 14 || n == 17)
 								{
 									che_pagina = 1;
 								}
-								if (i == 15 || i == 12)
+								if (n == 15 || n == 12)
 								{
 									che_pagina = 2;
 								}
-								if (i == 16)
+								if (n == 16)
 								{
 									che_pagina = 3;
 								}
-								if (i >= 7 && i <= 10)
+								if (n >= 7 && n <= 10)
 								{
 									che_pagina = 4;
-									if (i == 9)
+									if (n == 9)
 									{
 										PlayerPrefs.SetInt("che_tipo_sala_allenamento", 0);
 									}
-									if (i == 8)
+									if (n == 8)
 									{
 										PlayerPrefs.SetInt("che_tipo_sala_allenamento", 1);
 									}
-									if (i == 10)
+									if (n == 10)
 									{
 										PlayerPrefs.SetInt("che_tipo_sala_allenamento", 2);
 									}
-									if (i == 7)
+									if (n == 7)
 									{
 										PlayerPrefs.SetInt("che_tipo_sala_allenamento", 3);
 									}
 								}
-								if (i == 41)
+								if (n == 41)
 								{
 									che_tipo_palla = 0;
 									salva_iphone();
 									Application.LoadLevel("palleggio");
 								}
-								if (i == 44)
+								if (n == 44)
 								{
 									che_tipo_palla = 2;
 									salva_iphone();
 									Application.LoadLevel("palleggio");
 								}
-								if (i == 45)
+								if (n == 45)
 								{
 									che_tipo_palla = 1;
 									salva_iphone();
@@ -617,9 +615,8 @@ public class training : MonoBehaviour
 		Vector2[] uv = new Vector2[max_vert];
 		int[] triangles = new int[max_vert * 3];
 		numero = 0;
-		for (int i = 0; i <= numero_objects[num]; i++)
+		for (int n = 0; n <= numero_objects[num]; n++)
 		{
-			int n = i;
 			v_int = ((n * max_vertex) + ((numero_objects[num] + 1) * frames * max_vertex));
 			vertices[0 + numero * 4] = new Vector3(posx + vertex[v_int], posy + vertex[v_int + 4], 0);
 			vertices[1 + numero * 4] = new Vector3(posx + vertex[v_int + 1], posy + vertex[v_int + 5], 0);
@@ -671,13 +668,12 @@ public class training : MonoBehaviour
 		numero = 0;
 		posz = 0;
 		v_float = (risoluzione_y / 1024f) * 10;
-		for (int i = 0; i <= numero_objects[num]; i++)
+		for (int n = 0; n <= numero_objects[num]; n++)
 		{
-			int n = i;
 			v_int = ((n * max_vertex) + ((numero_objects[num] + 1) * frames * max_vertex) + partenza_array_anim[num]);
 			posx = -che_pagina_x * 1f / molt_scala;
-			float ratio = vertex[v_int + 16];
-			posx += ratio * pos_pagina;
+			float pagina_oggetto = vertex[v_int + 16];
+			posx += pagina_oggetto * pos_pagina;
 			if ((num == 1))
 			{
 				posx = 0;
