@@ -241,7 +241,7 @@ carica_iphone ();
 
 
 	for(n = 0; n <= 3-1; n++)
-	dummy[n] = ((GameObject)GameObject.Instantiate(((Resources.Load("dummy", typeof(GameObject)) as GameObject))));
+	dummy[n] = ((GameObject)GameObject.Instantiate(Resources.Load("dummy", typeof(GameObject))));
 
 QualitySettings.blendWeights = BlendWeights.FourBones;
 QualitySettings.antiAliasing = (int)((1 - dettagli_attivi) * 2);
@@ -258,13 +258,13 @@ read_anim (0, "menu/selezione0");
 read_anim (1, "menu/sfondo0");
 
 
-object_animate[0] = ((GameObject)GameObject.Instantiate((Resources.Load("quad3", typeof(GameObject)) as GameObject)));
+object_animate[0] = ((GameObject)GameObject.Instantiate(Resources.Load("quad3", typeof(GameObject))));
 object_animate[0].renderer.sharedMaterial = ((Resources.Load("menu/Materials/selezione0", typeof(Material))) as Material);
 create_static_object (0);
 play_anim (0, 0, 100, 0, 7, 0, 180, 1f);
 
 
-object_animate[1] = ((GameObject)GameObject.Instantiate((Resources.Load("quad3", typeof(GameObject)) as GameObject)));
+object_animate[1] = ((GameObject)GameObject.Instantiate(Resources.Load("quad3", typeof(GameObject))));
 object_animate[1].renderer.sharedMaterial = ((Resources.Load("menu/Materials/sfondo0", typeof(Material))) as Material);
 create_static_object (1);
 play_anim (1, 1, 100, 0, 7, 0, 950, 1f);
@@ -350,7 +350,7 @@ carica++;
 //struttura
 if(carica == 1)
 {
-struttura = ((GameObject)GameObject.Instantiate((Resources.Load("selezione/Struttura_Motions_007", typeof(GameObject)) as GameObject)));
+struttura = ((GameObject)GameObject.Instantiate(Resources.Load("selezione/Struttura_Motions_007", typeof(GameObject))));
 struttura.name = "struttura";
 
 lista_piazzole[0] = (GameObject.Find("struttura/Base/gancio_1/rampa_1/Piazzola_1"));
@@ -763,7 +763,7 @@ if(num == 2)
 nome_personaggio = "Nicky";
 
 
-personaggio_sele[num] = ((GameObject)GameObject.Instantiate((Resources.Load("anim/"+ nome_personaggio +"_Motions_001", typeof(GameObject)) as GameObject)));
+personaggio_sele[num] = ((GameObject)GameObject.Instantiate(Resources.Load("anim/"+ nome_personaggio +"_Motions_001", typeof(GameObject))));
 personaggio_sele[num].name = "personaggio_anim" + num;
 
 lista_area_nome[0] = "ShootArea_Testa";

@@ -15,7 +15,7 @@ public class Audio_manager2 : UnityEngine.MonoBehaviour
 	}
 	public virtual void  Awake()
 	{
-		UnityEngine.Object.DontDestroyOnLoad(((UnityEngine.GameObject)gameObject));
+		UnityEngine.Object.DontDestroyOnLoad(gameObject);
 		this.musica_source = ((UnityEngine.AudioSource)GetComponent(typeof(UnityEngine.AudioSource)));
 	}
 	public virtual void  Start()
