@@ -425,7 +425,7 @@ public class menu : MonoBehaviour {
 		numero=0;
 
 		for(var i=0; i<=numero_objects[num];i++) {
-	       	v_int=i*max_vertex +(numero_objects[num]+1)*frames*max_vertex;
+	       	v_int=i*max_vertex +(numero_objects[num]+1)*frames*max_vertex + partenza_array_anim[num];
 
 			vertices2[0+numero*4]=new Vector3(posx+vertex[v_int],posy+vertex[v_int+4],0);
 			vertices2[1+numero*4]=new Vector3(posx+vertex[v_int+1],posy+vertex[v_int+5],0);

@@ -2581,7 +2581,7 @@ public class palleggio : MonoBehaviour
 		this.numero = 0;
 		for (int i = 0; i <= this.numero_objects[num]; i++)
 		{
-			this.v_int = i * this.max_vertex + (this.numero_objects[num] + 1) * this.frames * this.max_vertex;
+			this.v_int = i * this.max_vertex + (this.numero_objects[num] + 1) * this.frames * this.max_vertex + this.partenza_array_anim[num];
 			vertici[0 + this.numero * 4] = new Vector3(this.posx + this.vertex[this.v_int], this.posy + this.vertex[this.v_int + 4], 0);
 			vertici[1 + this.numero * 4] = new Vector3(this.posx + this.vertex[this.v_int + 1], this.posy + this.vertex[this.v_int + 5], 0);
 			vertici[2 + this.numero * 4] = new Vector3(this.posx + this.vertex[this.v_int + 2], this.posy + this.vertex[this.v_int + 6], 0);

@@ -776,7 +776,7 @@ GUILayout.Label(touch_x[0]+" "+touch_y[0]+" che_pagina "+che_pagina+" max_livell
 
 for (int n=0; n<=numero_objects[num]; n++)
 {
-v_int=n*max_vertex+(numero_objects[num]+1)*frames*max_vertex;
+v_int=n*max_vertex+(numero_objects[num]+1)*frames*max_vertex+partenza_array_anim[num];
 				
 				vertici[ 0+numero*4].x = posx+vertex[v_int+0];
 				vertici[ 0+numero*4].y = posy+vertex[v_int+4];

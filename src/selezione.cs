@@ -1062,7 +1062,7 @@ for(int a = 0; a <= numero_objects[num]; a++)
 {
 //inizializzo posizione array e azzero i pos a 0
 
-	v_int = a * max_vertex + (numero_objects[num] + 1) * frames * max_vertex; 
+	v_int = a * max_vertex + (numero_objects[num] + 1) * frames * max_vertex + partenza_array_anim[num]; 
 
 
 posx = 0;

@@ -528,7 +528,7 @@ public class help : UnityEngine.MonoBehaviour
 		this.numero = 0;
 		for (int i = 0;(i <= this.numero_objects[num]);i++)
 		{
-			this.v_int = i * this.max_vertex + (this.numero_objects[num] + 1) * this.frames * this.max_vertex;
+			this.v_int = i * this.max_vertex + (this.numero_objects[num] + 1) * this.frames * this.max_vertex + this.partenza_array_anim[num];
 			vertices[0 + this.numero * 4] = new UnityEngine.Vector3(this.posx + this.vertex[this.v_int + 0],
 				this.posy + this.vertex[this.v_int + 4], 0
 			);

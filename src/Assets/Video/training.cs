@@ -617,7 +617,7 @@ public class training : MonoBehaviour
 		numero = 0;
 		for (int n = 0; n <= numero_objects[num]; n++)
 		{
-			v_int = ((n * max_vertex) + ((numero_objects[num] + 1) * frames * max_vertex));
+			v_int = ((n * max_vertex) + ((numero_objects[num] + 1) * frames * max_vertex) + partenza_array_anim[num]);
 			vertices[0 + numero * 4] = new Vector3(posx + vertex[v_int], posy + vertex[v_int + 4], 0);
 			vertices[1 + numero * 4] = new Vector3(posx + vertex[v_int + 1], posy + vertex[v_int + 5], 0);
 			vertices[2 + numero * 4] = new Vector3(posx + vertex[v_int + 2], posy + vertex[v_int + 6], 0);
