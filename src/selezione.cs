@@ -836,7 +836,7 @@ yy = xx / risoluzione_y;
 if(risoluzione_x < risoluzione_y)
 android_attivo = 1;
 
-if((risoluzione_x == 768 && risoluzione_y == 1024) || (risoluzione_x == 320 && risoluzione_y == 480) || (risoluzione_x == 1576 && risoluzione_y == 2048) || (risoluzione_x == 640 && risoluzione_y == 1136))
+if((risoluzione_x == 768 && risoluzione_y == 1024) || (risoluzione_x == 320 && risoluzione_y == 480) || (risoluzione_x == 1536 && risoluzione_y == 2048) || (risoluzione_x == 640 && risoluzione_y == 1136))
 {
 ios_attivo = 1;
 android_attivo = 0;

@@ -402,7 +402,7 @@ public class help : UnityEngine.MonoBehaviour
 		{
 			this.android_attivo = 1;
 		}
-		if (this.risoluzione_x == 768 && this.risoluzione_y == 1024 || (this.risoluzione_x == 320 && this.risoluzione_y == 480 || (this.risoluzione_x == 1576 && this.risoluzione_y == 2048 || this.risoluzione_x == 640 && this.risoluzione_y == 1136)))
+		if (this.risoluzione_x == 768 && this.risoluzione_y == 1024 || (this.risoluzione_x == 320 && this.risoluzione_y == 480 || (this.risoluzione_x == 1536 && this.risoluzione_y == 2048 || this.risoluzione_x == 640 && this.risoluzione_y == 1136)))
 		{
 			this.ios_attivo = 1;
 			this.android_attivo = 0;
