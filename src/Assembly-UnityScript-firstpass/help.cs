@@ -266,6 +266,7 @@ public class help : UnityEngine.MonoBehaviour
 									this.audio.PlayOneShot(this.effetti[0]);
 								}
 								this.premuto_old = this.n;
+								this.premuto_pressione = 30;
 								if (this.n == 3 || this.n == 21 || this.n == 28 || this.n == 41 || this.n == 54 || this.n == 67 || this.n == 80 || this.n == 93 || this.n == 109 || this.n == 126 || this.n == 152)
 								{
 									UnityEngine.Application.LoadLevel("menu");

@@ -22,5 +22,7 @@ public class HelpTests
 		Assert.Equal(new[] { "help" }, Run.Scenes(output));
 		Assert.Equal(new[] { "help", "menu" }, Run.Scenes(Run.Game("help", "wait 35\nclick 860 80\nwait 35\nclick 620 80\nwait 2")));
 		Assert.Equal(new[] { "help", "menu" }, Run.Scenes(Run.Game("help", "wait 35\nclick 620 80\nwait 2")));
+		Run.Game("help", "wait 35\npress 860 80\nwait 15\nrelease\nwait 35");
+		Assert.Equal(1, Page());
 	}
 }
