@@ -3713,7 +3713,7 @@ public class palleggio : MonoBehaviour
 	}
 	public virtual void leggi_livello()
 	{
-		if (this.allenamento == 0)
+		if (this.allenamento == 0 && this.locazione != null)
 		{
 			if (this.livello == 10 && this.che_locazione != 1)
 			{

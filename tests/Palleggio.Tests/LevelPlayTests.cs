@@ -27,6 +27,8 @@ public class LevelPlayTests
 		Assert.False(Shown("livelli_tutor30"));
 		Run.Game("palleggio", Play, "che_livello=1");
 		Assert.False(Shown("livelli_tutor10"));
+		Run.Game("palleggio", "wait 2", "che_livello=10");
+		Assert.Single(Engine.Objects, o => o.name == "Palestra(Clone)");
 	}
 
 	[Fact]
