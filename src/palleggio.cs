@@ -2285,7 +2285,7 @@ public class palleggio : MonoBehaviour
 			{
 				this.v_float = 1f;
 			}
-			this.effetto_3d_audio.volume = this.v_float * (7.3f + this.musica_volume) / 12;
+			this.effetto_3d_audio.volume = this.v_float * (7.3f + this.effetti_volume) / 12;
 		}
 	}
 	public virtual void func_camera()
@@ -3164,7 +3164,7 @@ public class palleggio : MonoBehaviour
 				this.velo_anim = 0.9f;
 				this.tempo_statico = 20 * this.mol_tempo_statico + this.testing * 100;
 				this.associazione_anim_fase[num] = -2;
-				this.nome_colpo[num] = "Speciale 2 dx";
+				this.nome_colpo[num] = "Speciale 2 sn";
 			}
 			if (num == 82)
 			{
@@ -3227,7 +3227,7 @@ public class palleggio : MonoBehaviour
 				this.velo_anim = 1.5f;
 				this.tempo_statico = 20 * this.mol_tempo_statico + this.testing * 100;
 				this.associazione_anim_fase[num] = 0;
-				this.nome_colpo[42] = "Colpo petto";
+				this.nome_colpo[num] = "Colpo petto";
 			}
 			if (num == 56)
 			{
@@ -3236,7 +3236,7 @@ public class palleggio : MonoBehaviour
 				this.velo_anim = 1.5f;
 				this.tempo_statico = 20 * this.mol_tempo_statico + this.testing * 100;
 				this.associazione_anim_fase[num] = 0;
-				this.nome_colpo[42] = "Colpo schiena";
+				this.nome_colpo[num] = "Colpo schiena";
 			}
 			if (num == 20 || num == 21 || num == 22)
 			{
@@ -3307,7 +3307,7 @@ public class palleggio : MonoBehaviour
 				this.velo_anim = 1f;
 				this.tempo_statico = 12 * this.mol_tempo_statico + this.testing * 100;
 				this.associazione_anim_fase[num] = -2;
-				this.nome_colpo[num] = "Colpo Spalla dx ";
+				this.nome_colpo[num] = "Colpo Spalla sn ";
 			}
 			if (num == 26)
 			{
@@ -3971,7 +3971,7 @@ public class palleggio : MonoBehaviour
 		this.dimex = 0.125f;
 		this.numero = 0;
 		this.n = 0;
-		while (this.n <= 790)
+		while (this.n <= 799)
 		{
 			if (!(this.particella_attiva[this.n] <= 0))
 			{

@@ -20,10 +20,24 @@ public class KeepupTests
 	public void FeetKeepTheBallUpCountedByKind()
 	{
 		int clicks = 0;
-		var game = Play("che_livello=6", p => clicks++ % 2 == 0 ? RightFoot : LeftFoot);
+		var game = Play("che_livello=6;musica_volume=7.3;effetti_volume=-7.3", p => clicks++ % 2 == 0 ? RightFoot : LeftFoot);
 		Assert.Equal(3, game.Last.Counts["Colpo Piede dx 0"]);
 		Assert.Equal(2, game.Last.Counts["Colpo Piede sn 0"]);
 		Assert.Equal(6, game.Last.Keepups);
+		Assert.Equal(0f, ((AudioSource)GameObject.Find("effetto_3d_audio").GetComponent(typeof(AudioSource))).volume);
+	}
+
+	[Fact]
+	public void LeftShoulderAndLeftKneeSpecialCountUnderTheirOwnNames()
+	{
+		// The right foot, dragged to the right, sends the ball to the character's far left (-2).
+		foreach (var (part, name) in new[] { ("590 352", "Colpo Spalla sn "), ("607 241", "Speciale 2 sn") })
+		{
+			int clicks = 0;
+			var game = Play("che_livello=23", p => ++clicks == 1 ? "move 483 134\nclick 483 134\nmove 643 134\nwait 3\nmove -10 -10"
+				: clicks == 2 ? $"wait 1\nmove {part}\nclick {part}\nmove -10 -10" : null, frames: 200);
+			Assert.Equal(1, game.Last.Counts[name]);
+		}
 	}
 
 	[Fact]
@@ -41,6 +55,8 @@ public class KeepupTests
 		var game = Play("che_livello=1;max_livello_superato=1", Feet, frames: 150, then: "move 662 384\nclick 662 384\nwait 5");
 		Assert.Equal(1, game.Last.Complete);
 		Assert.True(((Animation)GameObject.Find("personaggio_anim").GetComponent(typeof(Animation))).IsPlaying("felice"));
+		var particles = ((MeshFilter)GameObject.Find("mesh_particelle").GetComponent(typeof(MeshFilter))).mesh.vertices;
+		Assert.Contains(Enumerable.Range(791, 9), q => particles[q * 4].x != 0);
 		Assert.Equal("2", Run.Prefs()["max_livello_superato"]);
 		Assert.True(LevelPlayTests.Shown("livelli_tutor10"));
 	}

@@ -41,7 +41,7 @@ class Keepups : TextReader
 	public Panel Last;
 	public List<int> Zones = new List<int>();
 
-	// part: the point to click for a panel, or null to click nothing; offScreen: whether the mouse leaves
+	// part: the point to click for a panel (or the commands, a line each), or null to click nothing; offScreen: whether the mouse leaves
 	// the screen after the click, so that the feet kick instead of stopping the ball (all clicks if null).
 	public Keepups(StringWriter output, string start, Func<Panel, string> part, Func<Panel, bool> offScreen = null)
 	{
@@ -68,7 +68,9 @@ class Keepups : TextReader
 				lastKeepups = panel.Keepups;
 				Zones.Add(panel.Zone);
 				var point = part(panel);
-				if (point != null)
+				if (point != null && point.Contains('\n'))
+					foreach (var command in point.Split('\n')) queue.Enqueue(command);
+				else if (point != null)
 				{
 					queue.Enqueue("move " + point);
 					queue.Enqueue("click " + point);
